@@ -1,0 +1,55 @@
+using System;
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Loads files from StreamingAssets through a WWW coroutine; the path is appended as is, so it must
+/// start with a separator, as in "/a.csv".
+/// </summary>
+public class AssetsLoader : SingletonMono<AssetsLoader>
+{
+    Action<byte[]> m_callback;
+
+    public string GetPath(string path)
+    {
+        string result = "file://" + Application.streamingAssetsPath + path;
+        result = Application.streamingAssetsPath + path;
+        return result;
+    }
+    
+    public string GetPathExternal(string path)
+    {
+        string result = Application.streamingAssetsPath + path;
+        result = Application.streamingAssetsPath + path;
+        return result;
+    }
+
+    public void LoadBytes(string path, Action<byte[]> onComplate)
+    {
+        m_callback = onComplate;
+        StartCoroutine(Load(path));
+    }
+
+    System.Collections.IEnumerator Load(string path)
+    {
+        var p = GetPath(path);
+        WWW www = new WWW(p);
+        yield return www;
+        // On error only the log is written and the callback never fires.
+        if (string.IsNullOrEmpty(www.error))
+        {
+            while (!www.isDone)
+            {
+                yield return null;
+            }
+            if (m_callback != null)
+            {
+                m_callback(www.bytes);
+            }
+        }
+        else
+        {
+            Debug.LogError(www.error);
+        }
+    }
+}

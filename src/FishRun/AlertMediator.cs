@@ -1,0 +1,56 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+namespace FishRun
+{
+    public class AlertMediator : PureMVC.Patterns.Mediator
+    {
+        public new const string NAME = "AlertMediator";
+        private AlertUI _view;
+        private bool _canUpdate;
+
+        /// <summary>
+        /// InitUI must run before BindButtons and before either Show method, because both read the
+        /// fields that InitUI fills.
+        /// </summary>
+        public AlertMediator(UIBase viewComponent) : base(NAME, viewComponent)
+        {
+            _view = viewComponent as AlertUI;
+            _view.InitUI();
+            _view.BindButtons(this, new string[] { "BtnConfirm", "BtnCancel" });
+        }
+
+        public override void OnRemove()
+        {
+            base.OnRemove();
+        }
+
+        /// <summary>
+        /// okAction is set only in one-button mode and resultAction only in two-button mode, so at
+        /// most one of them fires. The dialog always closes afterwards.
+        /// </summary>
+        public void OnClickBtnConfirm(PointerEventData data)
+        {
+            if(_view.okAction != null)
+            {
+                _view.okAction();
+            }
+            if( _view.resultAction != null)
+            {
+                _view.resultAction(true);
+            }
+            UIManager.Close<AlertUI>();
+        }
+        /// <summary>
+        /// Cancel reports false to resultAction; in one-button mode the cancel button is hidden.
+        /// </summary>
+        public void OnClickBtnCancel(PointerEventData data)
+        {
+            if (_view.resultAction != null)
+            {
+                _view.resultAction(false);
+            }
+            UIManager.Close<AlertUI>();
+        }
+    }
+}

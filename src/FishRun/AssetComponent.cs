@@ -1,0 +1,6 @@
+namespace FishRun {
+    [Game]
+    public class AssetComponent : Entitas.IComponent {
+        public string value;
+    }
+}

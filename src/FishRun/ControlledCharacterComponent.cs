@@ -1,0 +1,6 @@
+namespace FishRun {
+    [Game]
+    public class ControlledCharacterComponent: Entitas.IComponent {
+        public GameEntity value; 
+    }
+}

@@ -1,0 +1,12 @@
+namespace FishRun {
+	/// <summary>
+	/// none is 0, the default, and values rise to maxUpgrade at 4.
+	/// </summary>
+	public enum DivisionStatus {
+		none,
+		OnlyGaintScore,
+		GainScore,
+		UpgradeDivision,
+		maxUpgrade
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using Entitas;
+
+namespace FishRun
+{
+    [Game]
+    public class ItemTypeComponent : IComponent
+    {
+        public ItemEnumType value;
+    }
+}

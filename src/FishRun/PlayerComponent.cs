@@ -1,0 +1,6 @@
+namespace FishRun {
+	[Game]
+	public class PlayerComponent : Entitas.IComponent
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace FishRun {
+    [Game]
+    public class PlayerNameComponent : Entitas.IComponent {
+        public string value;
+    }
+}

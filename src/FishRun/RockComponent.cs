@@ -1,0 +1,11 @@
+using Entitas;
+using UnityEngine;
+
+namespace FishRun
+{
+    /// <summary>
+    /// Flag that marks an entity as a rock.
+    /// </summary>
+    [Game]
+    public class RockComponent : IComponent { }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace FishRun {
+    [Game]
+    public class StarRespawnComponent: Entitas.IComponent {}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using PureMVC.Interfaces;
+using PureMVC.Patterns;
+using AutoGen;
+using Framework.Utils;
+
+namespace FishRun
+{
+    public class StartupCommand : SimpleCommand
+    {
+        public override void Execute(INotification notification)
+        {
+            // Proxies must be registered here before any command retrieves them through AppFacade.
+            Facade.RegisterProxy(new RoomProxy());
+            Facade.RegisterProxy(new UserProxy());
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace FishRun {
+    public class WeakComponent : Entitas.IComponent { }
+
+    [Game]
+    public class TailComponent : Entitas.IComponent { }
+}

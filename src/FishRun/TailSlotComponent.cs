@@ -1,0 +1,6 @@
+namespace FishRun {
+    [Game]
+    public class TailSlotComponent : Entitas.IComponent {
+        public GameEntity value;
+    }
+}

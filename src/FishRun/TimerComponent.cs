@@ -1,0 +1,7 @@
+namespace FishRun {
+    [Game]
+    public class TimerComponent : Entitas.IComponent
+    {
+        public float value;
+    }
+}

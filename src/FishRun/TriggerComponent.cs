@@ -1,0 +1,7 @@
+namespace FishRun {
+	[Game]
+    public class TriggerComponent : Entitas.IComponent
+    {
+        public ITrigger value;
+    }
+}

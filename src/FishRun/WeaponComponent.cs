@@ -1,0 +1,5 @@
+namespace FishRun {
+    [Game]
+    public class WeaponComponent : Entitas.IComponent {}
+
+}

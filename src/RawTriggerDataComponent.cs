@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+using Entitas;
+
+[Game]
+public class RawTriggerDataComponent: IComponent {
+    public List<TriggerData> value;
+}

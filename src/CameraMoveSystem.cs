@@ -31,7 +31,7 @@ public class CameraMoveSystem : IExecuteSystem
     public void Execute()
     {
         // With no game state set, the camera still moves.
-        if (_contexts.status.hasGameState && _contexts.status.gameState.value != GameState.Running) return;
+        if (_contexts.status.hasGameState && _contexts.status.gameState.value != GameState.Playing) return;
         foreach (var entity in _cameras.GetEntities())
         {
             if (_focus.count > 0)

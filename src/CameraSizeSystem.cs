@@ -23,7 +23,7 @@ public class CameraSizeSystem : IExecuteSystem
 
     public void Execute()
     {
-        if (_contexts.status.hasGameState && _contexts.status.gameState.value != GameState.Running) return;
+        if (_contexts.status.hasGameState && _contexts.status.gameState.value != GameState.Playing) return;
         foreach (var entity in _cameras.GetEntities())
         {
             // For example, going from 10 toward 20 gives 11, then 11.9, and so on.

@@ -36,15 +36,15 @@ public class MoveSystem : IExecuteSystem
     {
         var attr = entity.fishAttribute;
 
-        var maxSpeed = attr.MaxSpeed;
-        var f = attr.F;
-        var a = attr.A;
-        var b = attr.B;
-        var c = attr.C;
-        var p = attr.P;
-        var minSpeedFactor = attr.MinSpeedFactor;
-        var minTurnRate = attr.MinTurnRate;
-        var maxTurnRate = attr.MaxTurnRate;
+        var maxSpeed = (float)attr.MaxSpeed;
+        var f = (float)attr.F;
+        var a = (float)attr.A;
+        var b = (float)attr.B;
+        var c = (float)attr.C;
+        var p = (float)attr.P;
+        var minSpeedFactor = (float)attr.MinSpeedFactor;
+        var minTurnRate = (float)attr.MinTurnRate;
+        var maxTurnRate = (float)attr.MaxTurnRate;
         var m = entity.mass.value;
         var r = (float)0;
         var dir = (Vector2)entity.moveDir.value;
@@ -92,7 +92,7 @@ public class MoveSystem : IExecuteSystem
         if (entity.isAccelerate || entity.isBiteImmunity)
         {
             var config = entity.characterConfig.value;
-            var rate = config.SpeedRatio;
+            var rate = (float)config.SpeedRatio;
             speed = rate * maxSpeed;
         }
 

@@ -64,7 +64,7 @@ namespace FishRun
 		/// </summary>
 		private void OnClickSpeed(PointerEventData e)
 		{
-			Singleton<BattleInput>.Instance.CastSpell(1001);
+			Singleton<BattleInput>.Instance.CastSpell(1001, Vector3.zero);
 			MonoSingleton<AudioManager>.instance.PlayEffect(AudioEnum.Common_TurboBtn, true, 0.55f);
 			float time = 1;
 			var player = Contexts.sharedInstance.game.localPlayer.value;
@@ -81,7 +81,7 @@ namespace FishRun
 
 		private void OnClickBite(PointerEventData e)
 		{
-			Singleton<BattleInput>.Instance.CastSpell(1002);
+			Singleton<BattleInput>.Instance.CastSpell(1002, Vector3.zero);
 		}
 
 		public override System.Collections.Generic.IList<string> ListNotificationInterests()

@@ -5,6 +5,7 @@
 public enum EnumLayer : byte
 {
     Default = 0,
+    Decorate = 1, NPC = 2, Monster = 3, Player = 4, Rock = 5, Grass = 6,
 
     Character = 20,
     Creep = 21,
@@ -18,13 +19,6 @@ public enum EnumLayer : byte
     Environment = 28,
 
     Max = 32
-}
-
-public enum TriggerStatus
-{
-    Enter,			// 进入
-    Stay,			// 待着
-    Exit,			// 退出
 }
 
 /// <summary>
@@ -48,6 +42,7 @@ namespace FishRun
         Item,
         Weapon,
         Tail,
+        Template,
         Star
     }
 }

@@ -181,7 +181,7 @@ namespace FishRun
 			{
 				battleScene.RemoveLodding = true;
 			}
-			FishRun.LockStepController.Instance.StartGame();
+			LockStepController.Instance.StartGame();
 		}
 
 		public void LogicUpdate(int frame)

@@ -123,6 +123,7 @@ namespace FishRun{
         {
             Singleton<TickTaskManager>.Instance.Update();
             TimeTaskManager.Tick();
+            Framework.Network.NetworkManager.Instance.Update();
         }
 
 

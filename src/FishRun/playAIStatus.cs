@@ -1,0 +1,12 @@
+namespace FishRun {
+	/// <summary>
+	/// State of a computer-controlled player fish; None means it picks a new state.
+	/// </summary>
+	public enum playAIStatus {
+		None,
+		PursuitHumblePlayer,
+		EsacpeNoblePlayer,
+		EatStar,
+		Ramble,
+	}
+}

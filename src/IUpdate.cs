@@ -1,0 +1,7 @@
+/// <summary>
+/// An object driven every frame by Main.Update.
+/// </summary>
+public interface IUpdate
+{
+    void Update();
+}

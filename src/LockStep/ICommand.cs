@@ -1,0 +1,9 @@
+namespace LockStep
+{
+    /// <summary>
+    /// A lock-step input command (FrameCommand).
+    /// </summary>
+    public interface ICommand
+    {
+    }
+}

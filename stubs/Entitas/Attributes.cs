@@ -1,0 +1,39 @@
+// Replacement for the Entitas ECS library: the code generator's attributes.
+using System;
+
+namespace Entitas.CodeGeneration.Attributes {
+
+    public class ContextAttribute : Attribute {
+        public ContextAttribute(string contextName) {
+        }
+    }
+
+    public class UniqueAttribute : Attribute {
+    }
+
+    public enum EventTarget {
+        Any,
+        Self
+    }
+
+    public enum EventType {
+        Added,
+        Removed
+    }
+
+    public class EventAttribute : Attribute {
+        public EventAttribute(EventTarget eventTarget, EventType eventType = EventType.Added) {
+        }
+    }
+
+    public class DontGenerateAttribute : Attribute {
+        public DontGenerateAttribute(bool generateIndex = true) {
+        }
+    }
+
+    public class PrimaryEntityIndexAttribute : Attribute {
+    }
+
+    public class PostConstructorAttribute : Attribute {
+    }
+}

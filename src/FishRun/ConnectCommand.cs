@@ -9,11 +9,13 @@ namespace FishRun
 {
     class ConnectCommand : SimpleCommand
     {
+        private static string _lastIp;
+
         public override void Execute(INotification notification)
         {
-            // The body is the host to connect to. A null body falls back to a built-in host chosen
-            // by the isDebug flag.
-            string ip = (string)notification.Body;
+            // The body is the host to connect to. A null body (a retry) reuses the last host; with
+            // none yet it falls back to a built-in host chosen by the isDebug flag.
+            string ip = (string)notification.Body ?? _lastIp;
             if (ip == null)
             {
                 if (GameApp.Instance.isDebug)
@@ -25,8 +27,9 @@ namespace FishRun
                     ip = "release1.gameserver.example";
                 }
             }
+            _lastIp = ip;
             // The same port is used for every host.
-            int port = 8844;
+            int port = GameConsts.port;
             Debug.LogFormat(" connect , ip = {0} , port = {1}", ip, port);
             NetworkManager.Instance.Connect(ip, port, System.Net.Sockets.ProtocolType.Tcp);
         }
@@ -65,8 +68,7 @@ namespace FishRun
             Debug.LogWarning("can't connect server");
             new AlertBox().Alert("警告", "网络未连接!", delegate
             {
-                // The retry is sent without a body, so it connects to the fallback host, not a
-                // host given earlier.
+                // The retry is sent without a body, so it connects to the host given last.
                 SendNotification("Connect.Ready");
             }, "重试");
         }

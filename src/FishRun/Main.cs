@@ -38,7 +38,7 @@ namespace FishRun{
 
         public const string DebugIp = "203.0.113.10";
         public const string ReleaseIp = "release1.gameserver.example";
-        public const int port = 8844;
+        public static int port = 8844;
 
         public const int AIPlayerCount = 3;
 

@@ -15,7 +15,8 @@ static class Program
                 StandInPlayer.DeviceId = args[++i];
             else if (args[i] == "--fast")
                 StandInPlayer.FixedStep = true;
-            // --port <n>: added here by the lead.
+            else if (args[i] == "--port")
+                FishRun.GameConsts.port = int.Parse(args[++i]);
         }
         System.Reflection.Assembly.Load("FishRun");
         StandInPlayer.Boot(scene);

@@ -39,7 +39,8 @@ namespace FishRun
 		public void Initialize(Action done)
 		{
 			m_isLoadInStreamingAsset = GameConsts.IsLoadInStreamingAsset;
-			m_onFinishedLoadCallback = done;
+			// The shield words are read once the tables have loaded.
+			m_onFinishedLoadCallback = () => { InitShiledWord(); if (done != null) done(); };
 			//register by reflecion type
 			RegisterConfig();
 			if (m_isLoadInStreamingAsset)
@@ -53,9 +54,6 @@ namespace FishRun
 			}
 			InitVerion();
 			InitIpconfig();
-            // This reads ShieldWordConfigTable from the pool, so it collects words only if that
-            // table is already loaded when this line runs.
-            InitShiledWord();
             InitRandomName();
             InitAIRandomName();
 		}

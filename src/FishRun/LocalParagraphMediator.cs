@@ -94,6 +94,12 @@ namespace FishRun
                 _status = DivisionStatus.UpgradeDivision;
                 ChangeStatus(_status);
             }
+            else if (GameApp.Instance.playMode == PlayMode.LOCAL)
+            {
+                // No server answers in LOCAL mode: the local room is made again for MainScene.
+                AppFacade.RetrieveProxy<RoomProxy>().SetRoomData(DataFactory.CreateRoom());
+                Main.ChangeScene<MainScene>();
+            }
             else
             {
                 var req = new AutoGen.CSReacquireRoomData();

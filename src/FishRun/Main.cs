@@ -112,6 +112,7 @@ namespace FishRun{
             AppFacade.SendNotification("Game.StartUp", null, null);
             if (playMode == PlayMode.LOCAL)
             {
+                Framework.Network.NetworkManager.Instance.CreateLocalServer();
                 Main.ChangeScene<BattleScene>();
             }
             else

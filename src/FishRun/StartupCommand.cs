@@ -11,8 +11,9 @@ namespace FishRun
         public override void Execute(INotification notification)
         {
             // Proxies must be registered here before any command retrieves them through AppFacade.
-            Facade.RegisterProxy(new RoomProxy());
+            // UserProxy comes first: in LOCAL mode RoomProxy's constructor reads it.
             Facade.RegisterProxy(new UserProxy());
+            Facade.RegisterProxy(new RoomProxy());
         }
     }
 }

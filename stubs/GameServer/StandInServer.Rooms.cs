@@ -9,7 +9,7 @@ namespace GameServer
     public partial class StandInServer
     {
         private const int RoomSize = 8;
-        private const int MatchDelay = 1000;
+        private const int MatchDelay = 5000;
         private const int FrameTime = 80;
         private Dictionary<int, Room> _rooms = new Dictionary<int, Room>();
         private int _nextRoomId = 1;

@@ -266,12 +266,9 @@ namespace FishRun
             } 
         }
 
-        /// <summary>
-        /// Always hides the icon, whatever isShow holds.
-        /// </summary>
         public void ShowWeakness(bool isShow)
         {
-            weaknessBufIcon.gameObject.SetActive(false);
+            weaknessBufIcon.gameObject.SetActive(isShow);
         }
 
         /// <summary>

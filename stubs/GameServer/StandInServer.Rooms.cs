@@ -224,7 +224,7 @@ namespace GameServer
         /// <summary>
         /// After the match delay: the battle room and one seed to each member; once all have
         /// loaded, frame k at k * 80 ms with the command blobs received since the last frame, until
-        /// every member has ended or left.
+        /// the first member ends (all reach the end on the same frame) or every member has left.
         /// </summary>
         private void RunBattle(Battle battle)
         {
@@ -252,7 +252,7 @@ namespace GameServer
             {
                 lock (_lock)
                 {
-                    if (battle.Members.Count == 0)
+                    if (battle.Members.Count == 0 || battle.Scored)
                     {
                         return;
                     }

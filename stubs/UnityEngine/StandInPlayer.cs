@@ -81,11 +81,23 @@ namespace UnityEngine
 
         public static void Run(TextReader input, TextWriter output)
         {
+            var lines = new System.Collections.Concurrent.BlockingCollection<string>();
+            if (!FixedStep)
+                new Thread(() => { string l; while ((l = input.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
             while (!quitRequested)
             {
                 output.Write("> ");
                 output.Flush();
-                string line = input.ReadLine();
+                string line = null;
+                if (FixedStep)
+                    line = input.ReadLine();
+                else
+                {
+                    // Real time: frames keep running while the player types, as in Unity.
+                    lastFrame = Math.Max(lastFrame, Now - 1.0 / 30);
+                    while (!lines.TryTake(out line) && !lines.IsCompleted && !quitRequested)
+                        Frame();
+                }
                 if (line == null)
                     break;
                 output.Write(Command(line));
@@ -137,9 +149,14 @@ namespace UnityEngine
                         PrintCanvases(root, o);
                     break;
                 case "world":
+                    Camera cam = Camera.main;
                     foreach (GameObject g in Engine.LiveObjects())
                         if (g.activeInHierarchy && g.components.Any(c => c.GetType().GetInterfaces().Any(i => i.Name == "IView")))
-                            o.WriteLine((g.transform.parent == null ? "" : g.transform.parent.name + "/") + g.name + " (" + Format(g.transform.position) + ")");
+                        {
+                            Vector3 at = cam == null ? Vector3.zero : cam.WorldToScreenPoint(g.transform.position);
+                            o.WriteLine((g.transform.parent == null ? "" : g.transform.parent.name + "/") + g.name + " (" + Format(g.transform.position) + ")"
+                                + (cam == null ? "" : string.Format(CultureInfo.InvariantCulture, " screen ({0:0}, {1:0})", at.x, at.y)));
+                        }
                     break;
                 case "click":
                     if ((go = Target(a[1], o)) == null)
@@ -194,12 +211,18 @@ namespace UnityEngine
                 case "hold":
                     Vector3 pos = new Vector3(F(a[1]), F(a[2]), 0);
                     float seconds = a[0] == "hold" ? F(a[3]) : 0;
+                    go = UIAt(pos);
+                    e = go == null ? null : Pointer(go, pos);
                     Input.SetMouse(pos, true);
+                    if (go != null)
+                        Execute<IPointerDownHandler>(go, h => h.OnPointerDown(e));
                     if (seconds > 0)
                         Wait(seconds);
                     else
                         Frame();
                     Input.SetMouse(pos, false);
+                    if (go != null)
+                        Execute<IPointerUpHandler>(go, h => h.OnPointerUp(e));
                     Frame();
                     break;
                 case "quit":
@@ -234,11 +257,20 @@ namespace UnityEngine
             return true;
         }
 
-        // A UI object's screen point is taken as its world position.
-        private static PointerEventData Pointer(GameObject go)
+        // The topmost active UI object whose rect holds the screen point and that has a pointer handler, as the EventSystem finds it.
+        private static GameObject UIAt(Vector2 p)
+        {
+            return Engine.LiveObjects().LastOrDefault(g => g.activeInHierarchy && g.transform is RectTransform r
+                && p.x >= r.position.x + r.rect.x && p.x < r.position.x + r.rect.x + r.rect.width
+                && p.y >= r.position.y + r.rect.y && p.y < r.position.y + r.rect.y + r.rect.height
+                && (Handler<IPointerDownHandler>(g) ?? Handler<IPointerUpHandler>(g)) != null);
+        }
+
+        // A UI object's screen point is taken as its world position, unless a point is given.
+        private static PointerEventData Pointer(GameObject go, Vector2? point = null)
         {
             RaycastResult hit = new RaycastResult { gameObject = go };
-            Vector2 at = go.transform.position;
+            Vector2 at = point ?? (Vector2)go.transform.position;
             return new PointerEventData(EventSystem.current)
             {
                 position = at, pressPosition = at, pointerCurrentRaycast = hit, pointerPressRaycast = hit, pointerEnter = go,

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace FishRun.Tests
 {
-    // The battle jobs, played in LOCAL mode (frames from the in-process Server).
+    // The battle jobs, played in LOCAL mode (frames from the in-process Server) but for the two-client lock-step.
     public class BattleTests
     {
         private static PlayerRun Local()
@@ -23,7 +23,7 @@ namespace FishRun.Tests
         }
 
         // The fish in `world` order; the local player's is made first.
-        internal static List<Vector2> Fish(string world)
+        private static List<Vector2> Fish(string world)
         {
             return Regex.Matches(world, @"/Player \((-?[\d.]+), (-?[\d.]+),")
                 .Select(m => new Vector2(F(m.Groups[1].Value), F(m.Groups[2].Value))).ToList();
@@ -44,6 +44,60 @@ namespace FishRun.Tests
                 Assert.Contains(fish[0].y, new[] { -12f, 0f, 12f });
                 Assert.Equal(8, Regex.Matches(run.Do("screen"), "PlayerScoreItem").Count);
             }
+        }
+
+        [Fact]
+        public void TwoClientsFedTheSameFramesKeepTheSamePositions()
+        {
+            var server = SignInTests.StartServer(0);
+            try
+            {
+                using (var master = SignInTests.Home(server))
+                using (var member = SignInTests.Home(server))
+                {
+                    master.Do("click CreateRoomBtn");
+                    string id = Regex.Match(master.WaitFor("ButtonStartGame"), "房间号: (\\d+)").Groups[1].Value;
+                    member.Do("click SearchRoomBtn");
+                    member.Do("type InputRoomId " + id);
+                    member.Do("click OKBtn");
+                    member.WaitFor("WaiteOther");
+                    master.Do("click ButtonStartGame");
+                    for (int i = 0; i < 40 && !(Fish(master.Do("world")).Any() && Fish(member.Do("world")).Any()); i++)
+                        Wait(master, member);
+                    var start = Fish(master.Do("world"))[0];
+                    master.Do("drag Joystick 50 0");
+                    Wait(master, member);
+                    master.Do("release Joystick");
+                    Wait(master, member);
+                    server.Stop();
+                    string world = Settled(master);
+
+                    Assert.NotEqual(start, Fish(world)[0]);
+                    Assert.Equal(world, Settled(member));
+                }
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        // Half a second of frames on each client at the same time.
+        private static void Wait(params PlayerRun[] runs)
+        {
+            System.Threading.Tasks.Parallel.ForEach(runs, run => run.Do("wait 0.5"));
+        }
+
+        // Runs frames until nothing moves, that is until every frame the client got has run.
+        private static string Settled(PlayerRun run)
+        {
+            string last = null, world;
+            while ((world = run.Do("world")) != last)
+            {
+                last = world;
+                run.Do("wait 0.5");
+            }
+            return world;
         }
 
         [Fact]

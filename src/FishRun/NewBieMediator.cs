@@ -55,12 +55,14 @@ namespace FishRun
 
         private void OnClickSkip(PointerEventData e)
         {
-            // Skipping needs confirmation. Only a "yes" answer sends the tutorial completion.
+            // Skipping needs confirmation. Only a "yes" answer sends the tutorial completion and
+            // ends the tutorial battle as the End step does.
             new AlertBox().Alert("提示", "确定要跳过新手教程吗？", (b) =>
             {
                 if (b)
                 {
                     NewBieController.Instance.SendCompleteNewbie();
+                    AppFacade.SendNotification(NotificationConst.NewBie_End);
                 }
             });
         }

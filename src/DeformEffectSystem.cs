@@ -31,12 +31,12 @@ public class DeformEffectSystem : ReactiveSystem<GameEntity>
     {
         foreach (var entity in entities)
         {
-            // A name that isn't a key yet does nothing here.
-            if (entity.effectContainer.effects.ContainsKey(entity.effectName.value))
+            // Effects are kept under their prefab path; a name not loaded yet does nothing here.
+            if (entity.effectContainer.effects.ContainsKey("Prefabs/Effect/" + entity.effectName.value))
             {
 
                 // Only active child particle systems are found and restarted.
-                var _particles   = entity.effectContainer.effects[entity.effectName.value].GetComponentsInChildren<ParticleSystem>();
+                var _particles   = entity.effectContainer.effects["Prefabs/Effect/" + entity.effectName.value].GetComponentsInChildren<ParticleSystem>();
                 for (int i = 0; i < _particles.Length; i++)
                 {
                     _particles[i].Play();

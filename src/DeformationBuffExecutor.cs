@@ -27,8 +27,9 @@ public class DeformationBuffExecutor : BuffExecutor
         }
 
         targetEt.isCanDeform = true;
-        // Tells the UI to enter object selection; OnRemove sends Restore to undo it.
-        AppFacade.SendNotification("Battle.DeformState", DeformInput.DeformState.SelectObj);
+        // Tells the local player's UI to enter object selection; OnRemove sends Restore to undo it.
+        if (targetEt.owner.value.isLocal)
+            AppFacade.SendNotification("Battle.DeformState", DeformInput.DeformState.SelectObj);
     }
 
     protected override void OnRemove(GameEntity buff)
@@ -40,7 +41,8 @@ public class DeformationBuffExecutor : BuffExecutor
             targetEt.headSolt.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, 0);
         }
 
-        AppFacade.SendNotification("Battle.DeformState", DeformInput.DeformState.Restore);
+        if (targetEt.owner.value.isLocal)
+            AppFacade.SendNotification("Battle.DeformState", DeformInput.DeformState.Restore);
     }
 
     /// <summary>

@@ -88,11 +88,12 @@ namespace FishRun.Tests
             System.Threading.Tasks.Parallel.ForEach(runs, run => run.Do("wait 0.5"));
         }
 
-        // Runs frames until nothing moves, that is until every frame the client got has run.
+        // Runs frames until nothing moves, that is until every frame the client got has run; screen
+        // positions are left out, since each client's camera follows its own fish.
         private static string Settled(PlayerRun run)
         {
             string last = null, world;
-            while ((world = run.Do("world")) != last)
+            while ((world = Regex.Replace(run.Do("world"), @" screen \(.*?\)", "")) != last)
             {
                 last = world;
                 run.Do("wait 0.5");
@@ -164,7 +165,7 @@ namespace FishRun.Tests
     public class BattleRuleTests
     {
         // A LOCAL battle (BootLocal) run for the given seconds.
-        private static void Battle(float seconds)
+        internal static void Battle(float seconds)
         {
             StandInPlayer.FixedStep = true;
             StandInPlayer.Boot("BootLocal");
@@ -172,7 +173,7 @@ namespace FishRun.Tests
         }
 
         // Leaves the battle the way the game does, then quits, so the next test starts clean.
-        private static void Quit()
+        internal static void Quit()
         {
             Main.ChangeScene<MainScene>();
             NetworkManager.Instance.DestroyLocalServer();

@@ -16,7 +16,7 @@ namespace FishRun.Tests
 
         public void Dispose() { _server.Stop(); }
 
-        public static StandInServer StartServer(int port)
+        internal static StandInServer StartServer(int port)
         {
             var server = new StandInServer(port);
             server.Start();
@@ -24,7 +24,7 @@ namespace FishRun.Tests
         }
 
         /// <summary>The device's tourist account with its tutorial done, as the tutorial's Skip leaves it.</summary>
-        public static void KnownUser(int port, string device)
+        internal static void KnownUser(int port, string device)
         {
             using (var client = new TcpClient("127.0.0.1", port))
             {
@@ -47,7 +47,7 @@ namespace FishRun.Tests
         }
 
         /// <summary>A known user signed in as a tourist, on the home screen.</summary>
-        public static PlayerRun Home(StandInServer server)
+        internal static PlayerRun Home(StandInServer server)
         {
             string device = PlayerRun.NewDevice();
             KnownUser(server.Port, device);

@@ -31,12 +31,13 @@ namespace FishRun
 
         /// <summary>
         /// Clears resultAction so that a two-button callback left over from the last use cannot
-        /// fire. The confim text is taken but never applied to the label.
+        /// fire.
         /// </summary>
         public void ShowWithOneBtn(string title, string tips, Action action, string confim)
         {
             titleTxt.text = title;
             tipTxt.text = tips;
+            confirmTxt.text = confim;
             this.okAction = action;
             this.resultAction = null;
             cancelBtn.SetActive(false);
@@ -50,6 +51,8 @@ namespace FishRun
         {
             titleTxt.text = title;
             tipTxt.text = tips;
+            confirmTxt.text = confim;
+            cancelTxt.text = cancel;
             this.okAction = null;
             this.resultAction = action;
             cancelBtn.SetActive(true);

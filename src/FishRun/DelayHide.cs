@@ -4,11 +4,10 @@ using UnityEngine.UI;
 namespace FishRun
 {
     /// <summary>
-    /// A tip label: shown with Hide = false, it hides itself after delay seconds.
+    /// A tip label: shown with Hide = false, it hides itself after 2 seconds.
     /// </summary>
     public class DelayHide : MonoBehaviour
     {
-        public float delay = 2f;
         private float _left;
 
         public bool Hide
@@ -16,7 +15,7 @@ namespace FishRun
             set
             {
                 gameObject.SetActive(!value);
-                _left = delay;
+                _left = 2f;
             }
         }
 

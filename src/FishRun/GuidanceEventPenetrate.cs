@@ -12,7 +12,6 @@ namespace FishRun
     public class GuidanceEventPenetrate : MonoBehaviour
     {
         private GameObject _target;
-        private bool _canTouch;
         private Action _onTouched;
         private bool _handleTouch;
 
@@ -21,7 +20,6 @@ namespace FishRun
             if (_target)
                 UIEvent.Get(_target).onClick -= OnTargetClick;
             _target = target;
-            _canTouch = canTouch;
             _onTouched = onTouched;
             if (_target)
                 UIEvent.Get(_target).onClick += OnTargetClick;

@@ -8,8 +8,8 @@ namespace FishRun
 {
     /// <summary>
     /// The tutorial's step driver. A step is a NewBieConfig row: Target names its kind (see
-    /// StartStep), Condition, Content and Params its data, NextId the rows that may follow. A step
-    /// with no row to follow ends the tutorial.
+    /// StartNewBieTask), Condition, Content and Params its data, NextId the rows that may follow.
+    /// A step with no row to follow ends the tutorial.
     /// </summary>
     public class NewBieController : Singleton<NewBieController>
     {
@@ -53,11 +53,6 @@ namespace FishRun
             NewbieGameTime = 0;
         }
 
-        public void StartNewBieTask(int firstStepId)
-        {
-            StartStep(firstStepId);
-        }
-
         /// <summary>
         /// Leaves the current step, hiding what it showed, for the row at NextId[index].
         /// </summary>
@@ -84,7 +79,7 @@ namespace FishRun
                     break;
             }
             TargetCompleteCallback = null;
-            StartStep(step.NextId != null && step.NextId.Count > index ? step.NextId[index] : 0);
+            StartNewBieTask(step.NextId != null && step.NextId.Count > index ? step.NextId[index] : 0);
         }
 
         /// <summary>
@@ -106,7 +101,7 @@ namespace FishRun
         /// Escape and Upgrade wait for that goal; Free is the timed free play that ends the battle;
         /// End, like a missing row, ends the tutorial.
         /// </summary>
-        private void StartStep(int id)
+        public void StartNewBieTask(int id)
         {
             _config = id > 0 ? Singleton<ConfigManager>.Instance.GetNewBieConfigByID(id) : null;
             if (_config == null || _config.Target == "End")

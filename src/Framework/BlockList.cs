@@ -20,7 +20,6 @@ namespace Framework
         public void run(Action onAllDone)
         {
             _onAllDone = onAllDone;
-            _index = 0;
             RunNext();
         }
 
@@ -30,7 +29,7 @@ namespace Framework
             {
                 _items[_index++].Run(RunNext, progress => { });
             }
-            else if (_onAllDone != null)
+            else
             {
                 _onAllDone();
             }

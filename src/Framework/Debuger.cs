@@ -5,8 +5,6 @@ namespace SGF
     /// </summary>
     public static class Debuger
     {
-        public static bool EnableLog { get; set; }
-        public static bool EnableSave { get; set; }
-        public static bool EnableStack { get; set; }
+        public static bool EnableLog, EnableSave, EnableStack;
     }
 }

@@ -33,12 +33,8 @@ namespace LockStep
         /// </summary>
         public static void Simulate(int frameIndex)
         {
-            FrameData frame;
-            if (_frames.TryGetValue(frameIndex, out frame))
-            {
-                _frames.Remove(frameIndex);
-                BattleInput.Instance.ExecuteFrame(frame);
-            }
+            BattleInput.Instance.ExecuteFrame(_frames[frameIndex]);
+            _frames.Remove(frameIndex);
             _nextIndex = frameIndex + 1;
         }
     }

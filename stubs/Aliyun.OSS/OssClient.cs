@@ -8,7 +8,7 @@ namespace Aliyun.OSS
 {
     public class OssClient
     {
-        private readonly string _root = FindRoot();
+        private readonly string _root = Path.Combine(UnityEngine.StandInPlayer.ProjectRoot, "Assets", "OSS");
 
         /// <summary>
         /// The endpoint and keys are not used: nothing goes over the network.
@@ -87,30 +87,8 @@ namespace Aliyun.OSS
         private static IAsyncResult Begin<T>(Func<T> work, AsyncCallback callback, object state)
         {
             Task<T> task = Task.Factory.StartNew(_ => work(), state);
-            if (callback != null)
-            {
-                task.ContinueWith(t => callback(t));
-            }
+            task.ContinueWith(t => callback(t));
             return task;
-        }
-
-        /// <summary>
-        /// Assets/OSS of the first folder holding Assets/, walking up from the current directory,
-        /// then from the program's directory.
-        /// </summary>
-        private static string FindRoot()
-        {
-            foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
-            {
-                for (DirectoryInfo dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
-                {
-                    if (Directory.Exists(Path.Combine(dir.FullName, "Assets")))
-                    {
-                        return Path.Combine(dir.FullName, "Assets", "OSS");
-                    }
-                }
-            }
-            return Path.Combine(Directory.GetCurrentDirectory(), "Assets", "OSS");
         }
     }
 

@@ -4,7 +4,6 @@ using UnityEngine;
 
 public class MovingJoystick
 {
-    public string joystickName;
     public Vector2 joystickAxis;
 }
 

@@ -12,13 +12,11 @@ namespace Entitas.CodeGeneration.Attributes {
     }
 
     public enum EventTarget {
-        Any,
         Self
     }
 
     public enum EventType {
-        Added,
-        Removed
+        Added
     }
 
     public class EventAttribute : Attribute {
@@ -27,7 +25,7 @@ namespace Entitas.CodeGeneration.Attributes {
     }
 
     public class DontGenerateAttribute : Attribute {
-        public DontGenerateAttribute(bool generateIndex = true) {
+        public DontGenerateAttribute(bool generateIndex) {
         }
     }
 

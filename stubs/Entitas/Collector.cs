@@ -52,7 +52,6 @@ namespace Entitas {
     public interface ICollector<TEntity> where TEntity : Entity {
         int count { get; }
         HashSet<TEntity> collectedEntities { get; }
-        void Activate();
         void Deactivate();
         void ClearCollectedEntities();
     }
@@ -66,16 +65,7 @@ namespace Entitas {
         public Collector(Group<TEntity>[] groups, GroupEvent[] groupEvents) {
             _groups = groups;
             _groupEvents = groupEvents;
-            Activate();
-        }
-
-        public int count { get { return _collectedEntities.Count; } }
-
-        public HashSet<TEntity> collectedEntities { get { return _collectedEntities; } }
-
-        public void Activate() {
             for (int i = 0; i < _groups.Length; i++) {
-                unsubscribe(_groups[i]);
                 if (_groupEvents[i] != GroupEvent.Removed) {
                     _groups[i].OnEntityAdded += addEntity;
                 }
@@ -85,20 +75,20 @@ namespace Entitas {
             }
         }
 
+        public int count { get { return _collectedEntities.Count; } }
+
+        public HashSet<TEntity> collectedEntities { get { return _collectedEntities; } }
+
         public void Deactivate() {
             foreach (var group in _groups) {
-                unsubscribe(group);
+                group.OnEntityAdded -= addEntity;
+                group.OnEntityRemoved -= addEntity;
             }
             ClearCollectedEntities();
         }
 
         public void ClearCollectedEntities() {
             _collectedEntities.Clear();
-        }
-
-        void unsubscribe(Group<TEntity> group) {
-            group.OnEntityAdded -= addEntity;
-            group.OnEntityRemoved -= addEntity;
         }
 
         void addEntity(TEntity entity, IComponent component) {

@@ -25,10 +25,7 @@ namespace Entitas {
     }
 
     public class ContextInfo {
-        public readonly string name;
-
         public ContextInfo(string name, string[] componentNames, Type[] componentTypes) {
-            this.name = name;
         }
     }
 
@@ -40,7 +37,6 @@ namespace Entitas {
     public class Context<TEntity> : IContext<TEntity> where TEntity : Entity, new() {
 
         readonly int _totalComponents;
-        readonly ContextInfo _contextInfo;
         readonly Stack<IComponent>[] _componentPools;
         readonly List<Group<TEntity>>[] _groupsForIndex;
         readonly HashSet<TEntity> _entities = new HashSet<TEntity>();
@@ -49,7 +45,6 @@ namespace Entitas {
 
         public Context(int totalComponents, int startCreationIndex, ContextInfo contextInfo, Func<IEntity, IAERC> aercFactory) {
             _totalComponents = totalComponents;
-            _contextInfo = contextInfo;
             _componentPools = new Stack<IComponent>[totalComponents];
             _groupsForIndex = new List<Group<TEntity>>[totalComponents];
         }
@@ -104,10 +99,6 @@ namespace Entitas {
             foreach (var entity in new List<TEntity>(_entities)) {
                 entity.Destroy();
             }
-        }
-
-        public override string ToString() {
-            return _contextInfo.name;
         }
     }
 }

@@ -9,11 +9,8 @@ namespace Entitas {
         bool Matches(TEntity entity);
     }
 
-    public interface INoneOfMatcher<TEntity> : IMatcher<TEntity> where TEntity : Entity {
-    }
-
-    public interface IAnyOfMatcher<TEntity> : INoneOfMatcher<TEntity> where TEntity : Entity {
-        INoneOfMatcher<TEntity> NoneOf(params IMatcher<TEntity>[] matchers);
+    public interface IAnyOfMatcher<TEntity> : IMatcher<TEntity> where TEntity : Entity {
+        IMatcher<TEntity> NoneOf(params IMatcher<TEntity>[] matchers);
     }
 
     public interface IAllOfMatcher<TEntity> : IAnyOfMatcher<TEntity> where TEntity : Entity {
@@ -48,7 +45,7 @@ namespace Entitas {
             return AnyOf(merge(matchers));
         }
 
-        public INoneOfMatcher<TEntity> NoneOf(params IMatcher<TEntity>[] matchers) {
+        public IMatcher<TEntity> NoneOf(params IMatcher<TEntity>[] matchers) {
             _noneOfIndices = merge(matchers);
             _indices = null;
             return this;

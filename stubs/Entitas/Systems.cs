@@ -24,7 +24,6 @@ namespace Entitas {
     }
 
     public interface IReactiveSystem : IExecuteSystem {
-        void Activate();
         void Deactivate();
         void Clear();
     }
@@ -43,10 +42,6 @@ namespace Entitas {
         protected abstract bool Filter(TEntity entity);
 
         protected abstract void Execute(List<TEntity> entities);
-
-        public void Activate() {
-            _collector.Activate();
-        }
 
         public void Deactivate() {
             _collector.Deactivate();
@@ -120,10 +115,6 @@ namespace Entitas {
             foreach (var system in _tearDownSystems) {
                 system.TearDown();
             }
-        }
-
-        public void ActivateReactiveSystems() {
-            forEachReactiveSystem(system => system.Activate());
         }
 
         public void DeactivateReactiveSystems() {

@@ -95,12 +95,9 @@ namespace GameServer
                 MessageElement msg;
                 while ((msg = _packer.Unpack(s.Stream)) != null)
                 {
-                    if (msg.GetMessageBody() != null)
+                    lock (_lock)
                     {
-                        lock (_lock)
-                        {
-                            Handle(s, msg.GetMessageBody());
-                        }
+                        Handle(s, msg.GetMessageBody());
                     }
                 }
             }

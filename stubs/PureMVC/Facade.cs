@@ -120,7 +120,7 @@ namespace PureMVC.Patterns
             {
                 return;
             }
-            INotification notification = new Notification(notificationName, body, type);
+            INotification notification = new Notification(notificationName, body);
             // A copy, so observers may register or remove others while this one is delivered.
             foreach (object observer in observers.ToArray())
             {

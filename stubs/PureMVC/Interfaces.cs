@@ -8,7 +8,6 @@ namespace PureMVC.Interfaces
     {
         string Name { get; }
         object Body { get; }
-        string Type { get; }
     }
 
     public interface INotifier
@@ -26,7 +25,6 @@ namespace PureMVC.Interfaces
     public interface IProxy
     {
         string ProxyName { get; }
-        object Data { get; set; }
         void OnRegister();
         void OnRemove();
     }

@@ -8,24 +8,15 @@ namespace PureMVC.Patterns
     {
         public const string NAME = "Mediator";
 
-        protected string m_mediatorName;
-        protected object m_viewComponent;
-
         public Mediator(string mediatorName, object viewComponent)
         {
-            m_mediatorName = mediatorName;
-            m_viewComponent = viewComponent;
+            MediatorName = mediatorName;
+            ViewComponent = viewComponent;
         }
 
-        public virtual string MediatorName
-        {
-            get { return m_mediatorName; }
-        }
+        public string MediatorName { get; private set; }
 
-        public virtual object ViewComponent
-        {
-            get { return m_viewComponent; }
-        }
+        public object ViewComponent { get; private set; }
 
         public virtual IList<string> ListNotificationInterests()
         {

@@ -1,6 +1,7 @@
 // Replacement for the Thrift 0.9.3 C# runtime: the compact protocol (field-id deltas, zigzag varints, bools in the type nibble).
 using System.Buffers.Binary;
 using System.Collections.Generic;
+using System.IO;
 using System.Text;
 using Thrift.Transport;
 
@@ -16,7 +17,7 @@ namespace Thrift.Protocol
         private bool? pendingBoolValue;
         private byte[] buf = new byte[10];
 
-        public TCompactProtocol(TTransport trans) : base(trans) { }
+        public TCompactProtocol(TStreamTransport trans) : base(trans) { }
 
         private static byte CompactType(TType type)
         {
@@ -24,18 +25,14 @@ namespace Thrift.Protocol
             {
                 case TType.Stop: return 0;
                 case TType.Bool: return 1;
-                case TType.Byte: return 3;
-                case TType.I16: return 4;
                 case TType.I32: return 5;
-                case TType.I64: return 6;
                 case TType.Double: return 7;
                 case TType.String: return 8;
                 case TType.List: return 9;
-                case TType.Set: return 10;
                 case TType.Map: return 11;
                 case TType.Struct: return 12;
             }
-            throw new TProtocolException(TProtocolException.INVALID_DATA, "Unknown type " + type);
+            throw new InvalidDataException("Unknown type " + type);
         }
 
         private static TType FromCompactType(int type)
@@ -45,18 +42,14 @@ namespace Thrift.Protocol
                 case 0: return TType.Stop;
                 case 1:
                 case 2: return TType.Bool;
-                case 3: return TType.Byte;
-                case 4: return TType.I16;
                 case 5: return TType.I32;
-                case 6: return TType.I64;
                 case 7: return TType.Double;
                 case 8: return TType.String;
                 case 9: return TType.List;
-                case 10: return TType.Set;
                 case 11: return TType.Map;
                 case 12: return TType.Struct;
             }
-            throw new TProtocolException(TProtocolException.INVALID_DATA, "Unknown compact type " + type);
+            throw new InvalidDataException("Unknown compact type " + type);
         }
 
         private void WriteByteDirect(int b)
@@ -87,7 +80,7 @@ namespace Thrift.Protocol
             else
             {
                 WriteByteDirect(compactType);
-                WriteI16(field.ID);
+                WriteI32(field.ID);
             }
             lastFieldId = field.ID;
         }
@@ -157,13 +150,6 @@ namespace Thrift.Protocol
 
         public override void WriteListEnd() { }
 
-        public override void WriteSetBegin(TSet set)
-        {
-            WriteCollectionBegin(set.ElementType, set.Count);
-        }
-
-        public override void WriteSetEnd() { }
-
         public override void WriteBool(bool b)
         {
             if (pendingBoolField != null)
@@ -177,24 +163,9 @@ namespace Thrift.Protocol
             }
         }
 
-        public override void WriteByte(sbyte b)
-        {
-            WriteByteDirect((byte)b);
-        }
-
-        public override void WriteI16(short i16)
-        {
-            WriteI32(i16);
-        }
-
         public override void WriteI32(int i32)
         {
             WriteVarint((uint)((i32 << 1) ^ (i32 >> 31)));
-        }
-
-        public override void WriteI64(long i64)
-        {
-            WriteVarint((ulong)((i64 << 1) ^ (i64 >> 63)));
         }
 
         public override void WriteDouble(double d)
@@ -255,7 +226,7 @@ namespace Thrift.Protocol
                 return new TField { Type = TType.Stop };
             }
             int delta = header >> 4;
-            short id = delta == 0 ? ReadI16() : (short)(lastFieldId + delta);
+            short id = delta == 0 ? (short)ReadI32() : (short)(lastFieldId + delta);
             int compactType = header & 0x0F;
             TField field = new TField { Type = FromCompactType(compactType), ID = id };
             if (field.Type == TType.Bool)
@@ -290,14 +261,6 @@ namespace Thrift.Protocol
 
         public override void ReadListEnd() { }
 
-        public override TSet ReadSetBegin()
-        {
-            TList list = ReadListBegin();
-            return new TSet(list.ElementType, list.Count);
-        }
-
-        public override void ReadSetEnd() { }
-
         public override bool ReadBool()
         {
             if (pendingBoolValue != null)
@@ -309,26 +272,10 @@ namespace Thrift.Protocol
             return ReadByteDirect() == 1;
         }
 
-        public override sbyte ReadByte()
-        {
-            return (sbyte)ReadByteDirect();
-        }
-
-        public override short ReadI16()
-        {
-            return (short)ReadI32();
-        }
-
         public override int ReadI32()
         {
             uint n = (uint)ReadVarint();
             return (int)(n >> 1) ^ -(int)(n & 1);
-        }
-
-        public override long ReadI64()
-        {
-            ulong n = ReadVarint();
-            return (long)(n >> 1) ^ -(long)(n & 1);
         }
 
         public override double ReadDouble()

@@ -1,4 +1,5 @@
 // Replacement for the Thrift 0.9.3 C# runtime: the protocol contract the generated Read/Write call, and TProtocolUtil.Skip.
+using System.IO;
 using Thrift.Transport;
 
 namespace Thrift.Protocol
@@ -7,9 +8,9 @@ namespace Thrift.Protocol
     {
         private const int RecursionLimit = 64;
         private int recursionDepth;
-        protected TTransport trans;
+        protected TStreamTransport trans;
 
-        protected TProtocol(TTransport trans)
+        protected TProtocol(TStreamTransport trans)
         {
             this.trans = trans;
         }
@@ -18,7 +19,7 @@ namespace Thrift.Protocol
         {
             if (++recursionDepth > RecursionLimit)
             {
-                throw new TProtocolException(TProtocolException.DEPTH_LIMIT, "Depth limit exceeded");
+                throw new InvalidDataException("Depth limit exceeded");
             }
         }
 
@@ -36,13 +37,8 @@ namespace Thrift.Protocol
         public abstract void WriteMapEnd();
         public abstract void WriteListBegin(TList list);
         public abstract void WriteListEnd();
-        public abstract void WriteSetBegin(TSet set);
-        public abstract void WriteSetEnd();
         public abstract void WriteBool(bool b);
-        public abstract void WriteByte(sbyte b);
-        public abstract void WriteI16(short i16);
         public abstract void WriteI32(int i32);
-        public abstract void WriteI64(long i64);
         public abstract void WriteDouble(double d);
         public abstract void WriteString(string s);
         public abstract void WriteBinary(byte[] b);
@@ -55,13 +51,8 @@ namespace Thrift.Protocol
         public abstract void ReadMapEnd();
         public abstract TList ReadListBegin();
         public abstract void ReadListEnd();
-        public abstract TSet ReadSetBegin();
-        public abstract void ReadSetEnd();
         public abstract bool ReadBool();
-        public abstract sbyte ReadByte();
-        public abstract short ReadI16();
         public abstract int ReadI32();
-        public abstract long ReadI64();
         public abstract double ReadDouble();
         public abstract string ReadString();
         public abstract byte[] ReadBinary();
@@ -74,10 +65,7 @@ namespace Thrift.Protocol
             switch (type)
             {
                 case TType.Bool: prot.ReadBool(); break;
-                case TType.Byte: prot.ReadByte(); break;
-                case TType.I16: prot.ReadI16(); break;
                 case TType.I32: prot.ReadI32(); break;
-                case TType.I64: prot.ReadI64(); break;
                 case TType.Double: prot.ReadDouble(); break;
                 case TType.String: prot.ReadBinary(); break;
                 case TType.Struct:
@@ -102,14 +90,6 @@ namespace Thrift.Protocol
                         Skip(prot, map.ValueType);
                     }
                     prot.ReadMapEnd();
-                    break;
-                case TType.Set:
-                    TSet set = prot.ReadSetBegin();
-                    for (int i = 0; i < set.Count; i++)
-                    {
-                        Skip(prot, set.ElementType);
-                    }
-                    prot.ReadSetEnd();
                     break;
                 case TType.List:
                     TList list = prot.ReadListBegin();

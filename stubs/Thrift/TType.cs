@@ -5,15 +5,11 @@ namespace Thrift.Protocol
     {
         Stop = 0,
         Bool = 2,
-        Byte = 3,
         Double = 4,
-        I16 = 6,
         I32 = 8,
-        I64 = 10,
         String = 11,
         Struct = 12,
         Map = 13,
-        Set = 14,
         List = 15
     }
 
@@ -37,18 +33,6 @@ namespace Thrift.Protocol
     public struct TList
     {
         public TList(TType elementType, int count)
-        {
-            ElementType = elementType;
-            Count = count;
-        }
-
-        public TType ElementType { get; set; }
-        public int Count { get; set; }
-    }
-
-    public struct TSet
-    {
-        public TSet(TType elementType, int count)
         {
             ElementType = elementType;
             Count = count;

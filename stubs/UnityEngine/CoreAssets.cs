@@ -22,14 +22,14 @@ namespace UnityEngine
         // A prefab is Assets/Resources/<path>.json; any other asset is a blank placeholder named after its path.
         internal static Object Load(string path, Type type)
         {
-            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            if (type == typeof(GameObject))
             {
                 if (!prefabs.TryGetValue(path, out GameObject go))
                 {
                     string file = Path.Combine(StandInPlayer.ProjectRoot, "Assets", "Resources", path + ".json");
                     prefabs[path] = go = File.Exists(file) ? Assets.Build(file)[0] : null;
                 }
-                return type == typeof(GameObject) || go == null ? go : go.GetComponent(type);
+                return go;
             }
             string key = type.FullName + ":" + path;
             if (!assets.TryGetValue(key, out Object asset))
@@ -77,7 +77,6 @@ namespace UnityEngine
                     case "active": go.SetActive(p.Value.GetBoolean()); break;
                     case "layer": go.layer = p.Value.GetInt32(); break;
                     case "position": go.transform.localPosition = (Vector3)Value(p.Value, typeof(Vector3), null); break;
-                    case "rotation": go.transform.localRotation = (Quaternion)Value(p.Value, typeof(Quaternion), null); break;
                     case "scale": go.transform.localScale = (Vector3)Value(p.Value, typeof(Vector3), null); break;
                     case "components":
                         foreach (JsonElement c in p.Value.EnumerateArray())
@@ -130,11 +129,10 @@ namespace UnityEngine
         {
             switch (v.ValueKind)
             {
-                case JsonValueKind.Null: return null;
                 case JsonValueKind.True:
                 case JsonValueKind.False: return v.GetBoolean();
                 case JsonValueKind.Number:
-                    return t.IsEnum ? Enum.ToObject(t, v.GetInt64()) : Convert.ChangeType(v.GetDouble(), t, CultureInfo.InvariantCulture);
+                    return Convert.ChangeType(v.GetDouble(), t, CultureInfo.InvariantCulture);
                 case JsonValueKind.String:
                     string s = v.GetString();
                     if (s.StartsWith("@"))
@@ -142,9 +140,7 @@ namespace UnityEngine
                         GameObject go = find(s.Substring(1)) ?? throw new ArgumentException("No object named " + s);
                         return t == typeof(GameObject) ? go : go.GetComponent(t);
                     }
-                    if (t.IsEnum)
-                        return Enum.Parse(t, s);
-                    return typeof(Object).IsAssignableFrom(t) ? Resources.Load(s, t) : s;
+                    return t.IsEnum ? Enum.Parse(t, s) : s;
             }
             JsonElement[] items = v.EnumerateArray().ToArray();
             if (t.IsArray)
@@ -170,7 +166,7 @@ namespace UnityEngine
 
         internal static T Instantiate<T>(T original) where T : Object
         {
-            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
+            GameObject source = (GameObject)(Object)original;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject copy = Copy(source, map);
             foreach (KeyValuePair<Object, Object> pair in map)

@@ -194,7 +194,6 @@ namespace UnityEngine
             {
                 case WaitForSeconds _: return Time.time >= c.readyTime;
                 case AsyncOperation op: return op.isDone;
-                case Coroutine inner: return inner.done;
                 default: return true;
             }
         }
@@ -212,19 +211,15 @@ namespace UnityEngine
 
         internal static void DestroyNow(Object o)
         {
-            if ((object)o == null || o.destroyed || o is Transform)
+            if ((object)o == null || o.destroyed)
                 return;
-            if (o is GameObject go)
-            {
-                foreach (Transform child in go.transform.m_Children.ToArray())
-                    DestroyNow(child.gameObject);
-                go.transform.Siblings?.Remove(go.transform);
-                foreach (Component c in go.components)
-                    c.destroyed = true;
-            }
-            else if (o is Component component)
-                component.gameObject.components.Remove(component);
-            o.destroyed = true;
+            GameObject go = (GameObject)o;
+            foreach (Transform child in go.transform.m_Children.ToArray())
+                DestroyNow(child.gameObject);
+            go.transform.Siblings?.Remove(go.transform);
+            foreach (Component c in go.components)
+                c.destroyed = true;
+            go.destroyed = true;
         }
 
         internal static void Quit()

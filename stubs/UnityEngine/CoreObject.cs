@@ -29,8 +29,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target as GameObject ?? ((Component)target).gameObject;
-            go.transform.root.gameObject.scene = Engine.DontDestroyScene;
+            ((GameObject)target).transform.root.gameObject.scene = Engine.DontDestroyScene;
         }
 
         public static T Instantiate<T>(T original) where T : Object { return Assets.Instantiate(original); }

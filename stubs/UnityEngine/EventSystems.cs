@@ -45,12 +45,8 @@ namespace UnityEngine.EventSystems
 
         public void SetSelectedGameObject(GameObject selected, BaseEventData pointer) { }
 
-        // Nothing is drawn, so the only object under the pointer is the one the command named.
-        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
-        {
-            if (eventData.pointerCurrentRaycast.gameObject != null)
-                raycastResults.Add(eventData.pointerCurrentRaycast);
-        }
+        // Nothing is drawn, so no other object lies under the pointer.
+        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) { }
 
         public bool IsPointerOverGameObject() { return false; }
     }

@@ -151,14 +151,6 @@ namespace UnityEngine
         public float z;
         public float w;
 
-        public Vector4(float x, float y, float z, float w)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
-        }
-
         public static Vector4 zero => new Vector4();
 
         public static bool operator ==(Vector4 a, Vector4 b)

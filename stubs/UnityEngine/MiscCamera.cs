@@ -6,22 +6,13 @@ namespace UnityEngine
     public enum CameraClearFlags
     {
         Skybox = 1,
-        SolidColor = 2,
-        Depth = 3,
-        Nothing = 4
+        Depth = 3
     }
 
     public class Camera : Behaviour
     {
-        // The first active, enabled camera on an object named "Main Camera", else the first other than the UI's "UICamera".
-        public static Camera main
-        {
-            get
-            {
-                var cameras = Object.FindObjectsOfType<Camera>().Where(c => c.enabled).ToList();
-                return cameras.FirstOrDefault(c => c.gameObject.name == "Main Camera") ?? cameras.FirstOrDefault(c => c.gameObject.name != "UICamera");
-            }
-        }
+        // The first active, enabled camera on an object named "Main Camera".
+        public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.name == "Main Camera");
 
         public float orthographicSize { get; set; } = 5f;
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;

@@ -1,6 +1,5 @@
 // Stand-in for Unity: renderers, materials, particles, animator, audio, art placeholders and script attributes.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -18,15 +17,10 @@ namespace UnityEngine
             {
                 if (!_own)
                 {
-                    _material = new Material { name = _material?.name, color = _material?.color ?? Color.white };
+                    _material = new Material { color = _material?.color ?? Color.white };
                     _own = true;
                 }
                 return _material;
-            }
-            set
-            {
-                _material = value;
-                _own = true;
             }
         }
     }
@@ -79,19 +73,24 @@ namespace UnityEngine
         public void Stop() => isPlaying = false;
     }
 
+    // Nothing is animated: parameters and states are accepted and dropped.
     public class Animator : Behaviour
     {
-        // The last value set for each parameter (true for a trigger) and the last state played, kept for print-outs.
-        public readonly Dictionary<string, object> Values = new Dictionary<string, object>();
-        public string PlayedState { get; private set; }
+        public void SetTrigger(string name)
+        {
+        }
 
-        public void SetTrigger(string name) => Values[name] = true;
+        public void SetBool(string name, bool value)
+        {
+        }
 
-        public void SetBool(string name, bool value) => Values[name] = value;
+        public void SetInteger(string name, int value)
+        {
+        }
 
-        public void SetInteger(string name, int value) => Values[name] = value;
-
-        public void Play(string stateName) => PlayedState = stateName;
+        public void Play(string stateName)
+        {
+        }
     }
 
     public class Sprite : Object
@@ -102,17 +101,16 @@ namespace UnityEngine
     {
     }
 
-    // No sound is played: the source only keeps its settings and whether it is playing.
+    // No sound is played: the source only keeps its settings.
     public class AudioSource : Behaviour
     {
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
         public float volume { get; set; } = 1f;
-        public bool isPlaying { get; private set; }
 
-        public void Play() => isPlaying = clip != null;
-
-        public void Stop() => isPlaying = false;
+        public void Play()
+        {
+        }
 
         public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
         {
@@ -127,22 +125,16 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class HeaderAttribute : Attribute
     {
-        public readonly string header;
-
         public HeaderAttribute(string header)
         {
-            this.header = header;
         }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public Type m_Type0;
-
         public RequireComponent(Type requiredComponent)
         {
-            m_Type0 = requiredComponent;
         }
     }
 }

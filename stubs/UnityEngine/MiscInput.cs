@@ -35,7 +35,7 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int button) => button == 0 && _released;
 
         // Host hook of the stand-in (not Unity's): moves the mouse and presses or releases its left button.
-        public static void SetMouse(Vector3 position, bool down)
+        internal static void SetMouse(Vector3 position, bool down)
         {
             mousePosition = position;
             _pressed |= down && !_down;
@@ -44,7 +44,7 @@ namespace UnityEngine
         }
 
         // Host hook of the stand-in: the frame loop calls it at the end of each frame to clear that frame's press and release.
-        public static void NextFrame()
+        internal static void NextFrame()
         {
             _pressed = false;
             _released = false;

@@ -6,14 +6,11 @@ namespace UnityEngine
 {
     public enum QueryTriggerInteraction
     {
-        UseGlobal,
-        Ignore,
         Collide
     }
 
     public class Collider : Component
     {
-        public bool enabled { get; set; } = true;
     }
 
     public class BoxCollider : Collider
@@ -172,12 +169,12 @@ namespace UnityEngine
             return count;
         }
 
-        // The enabled colliders on active objects whose layer is in the mask.
+        // The colliders on active objects whose layer is in the mask.
         private static IEnumerable<Collider> Colliders(int mask)
         {
             foreach (var col in Object.FindObjectsOfType<Collider>())
             {
-                if (col.enabled && (mask & (1 << col.gameObject.layer)) != 0 && (col is BoxCollider || col is SphereCollider))
+                if ((mask & (1 << col.gameObject.layer)) != 0)
                 {
                     yield return col;
                 }

@@ -21,7 +21,7 @@ namespace UnityEngine
         private static bool quitDone;
         private static readonly Dictionary<GameObject, PointerEventData> drags = new Dictionary<GameObject, PointerEventData>();
 
-        public static string ProjectRoot { get { return projectRoot ?? (projectRoot = FindRoot()); } set { projectRoot = value; } }
+        public static string ProjectRoot { get { return projectRoot ?? (projectRoot = FindRoot()); } }
         public static bool FixedStep { get; set; }
         public static string DeviceId { get; set; }
 

@@ -11,23 +11,14 @@ namespace UnityEngine.UI
 
     public class Graphic : UIBehaviour
     {
-        private Material m_Material;
-
         public Color color { get; set; } = Color.white;
         public RectTransform rectTransform { get { return transform as RectTransform; } }
-
-        public Material material
-        {
-            get { return m_Material ?? (m_Material = (Material)Resources.Load("Default UI Material", typeof(Material))); }
-            set { m_Material = value; }
-        }
+        public Material material { get { return (Material)Resources.Load("Default UI Material", typeof(Material)); } }
 
         public void SetNativeSize() { }
     }
 
-    public class MaskableGraphic : Graphic { }
-
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
         private string m_Text = "";
 
@@ -36,7 +27,7 @@ namespace UnityEngine.UI
         public HorizontalWrapMode horizontalOverflow { get; set; }
     }
 
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         public Sprite sprite { get; set; }
         public float fillAmount { get; set; } = 1f;
@@ -165,7 +156,7 @@ namespace UnityEngine.UI
 
     public class CanvasScaler : UIBehaviour
     {
-        public enum ScreenMatchMode { MatchWidthOrHeight, Expand, Shrink }
+        public enum ScreenMatchMode { MatchWidthOrHeight }
 
         public Vector2 referenceResolution { get; set; } = new Vector2(800, 600);
         public float matchWidthOrHeight { get; set; }

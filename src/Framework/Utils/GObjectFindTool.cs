@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 namespace Framework.Utils
@@ -16,7 +17,7 @@ namespace Framework.Utils
 
         public GameObject GetObject(string name)
         {
-            Transform found = Find(_root.transform, name);
+            Transform found = _root.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => t.name == name);
             return found == null ? null : found.gameObject;
         }
 
@@ -24,23 +25,6 @@ namespace Framework.Utils
         {
             GameObject go = GetObject(name);
             return go == null ? null : go.GetComponent<T>();
-        }
-
-        private static Transform Find(Transform t, string name)
-        {
-            if (t.name == name)
-            {
-                return t;
-            }
-            for (int i = 0; i < t.childCount; i++)
-            {
-                Transform found = Find(t.GetChild(i), name);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
         }
     }
 }

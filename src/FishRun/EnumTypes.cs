@@ -5,7 +5,12 @@
 public enum EnumLayer : byte
 {
     Default = 0,
-    Decorate = 1, NPC = 2, Monster = 3, Player = 4, Rock = 5, Grass = 6,
+    Decorate = 1,
+    NPC = 2,
+    Monster = 3,
+    Player = 4,
+    Rock = 5,
+    Grass = 6,
 
     Character = 20,
     Creep = 21,
@@ -42,7 +47,7 @@ namespace FishRun
         Item,
         Weapon,
         Tail,
-        Template,
-        Star
+        Star,
+        Template
     }
 }

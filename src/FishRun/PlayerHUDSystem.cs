@@ -23,9 +23,9 @@ namespace FishRun {
     private RectTransform _transform;
     private float _playerScale;
 
-    private StringBuilder buffTimeSb;
-    private List<int> buffTypeList;
-    private List<float> buffTimeList;
+    private StringBuilder buffTimeSb = new StringBuilder();
+    private List<int> buffTypeList = new List<int>();
+    private List<float> buffTimeList = new List<float>();
 
     public void InitPlayerHUD(Contexts contexts, GameEntity entity) {
       entity.AddDestroyedListener(this);
@@ -82,12 +82,44 @@ namespace FishRun {
 		}
 
 		public void ClearBuff() {
+			buffTypeList.Clear();
+			buffTimeList.Clear();
+			if (buffTime) {
+				buffTime.text = "";
+			}
 		}
 
+    /// <summary>
+    /// Keeps the buff's time left under its type (dropped at 0) and shows the whole seconds of each.
+    /// </summary>
     public void SetBuffTime(int buffType, float t) {
+			int index = buffTypeList.IndexOf(buffType);
+			if (t > 0) {
+				if (index < 0) {
+					buffTypeList.Add(buffType);
+					buffTimeList.Add(t);
+				} else {
+					buffTimeList[index] = t;
+				}
+			} else if (index >= 0) {
+				buffTypeList.RemoveAt(index);
+				buffTimeList.RemoveAt(index);
+			}
+			if (buffTime) {
+				buffTimeSb.Length = 0;
+				for (int i = 0; i < buffTimeList.Count; i++) {
+					if (i > 0) buffTimeSb.Append(' ');
+					buffTimeSb.Append(Mathf.CeilToInt(buffTimeList[i]));
+				}
+				buffTime.text = buffTimeSb.ToString();
+			}
 		}
 
-		public void SetSlider(float slider) {}
+		public void SetSlider(float slider) {
+			if (solider) {
+				solider.fillAmount = slider;
+			}
+		}
 
     public void SetPlayerBuff() {}
 

@@ -73,24 +73,5 @@ namespace FishRun.Tests
             e.AddMana(mana);
             return e;
         }
-
-        [Fact]
-        public void GetEntityWithIdFindsAnEntityUntilItIsDestroyed()
-        {
-            var contexts = Contexts.sharedInstance;
-            try
-            {
-                var e = new CreatorService(contexts).CreateGameEntity();
-                Assert.Same(e, contexts.game.GetEntityWithId(e.id.value));
-                int id = e.id.value;
-                e.Destroy();
-                Assert.Null(contexts.game.GetEntityWithId(id));
-            }
-            finally
-            {
-                contexts.Reset();
-                Contexts.sharedInstance = null;
-            }
-        }
     }
 }

@@ -235,9 +235,12 @@ namespace FishRun.Tests
             Step(2);
             Assert.False(Fish(1).isGiant);
             Assert.True(Fish(1).isGlitch);
+            var hud = Fish(1).headSolt.value.playerHUD.value;
+            Assert.Equal("10", hud.buffTime.text);
             int mana = Fish(3).mana.value;
             Step(500);
             Assert.False(Fish(2).isGlitch || Fish(3).isChangeSoul);
+            Assert.Equal("", hud.buffTime.text);
             Assert.InRange(Fish(3).mana.value, mana + 48, mana + 50);
         }
 

@@ -14,10 +14,18 @@ namespace FishRun.Tests
 
         public void Dispose() { _server.Stop(); }
 
+        // The log is read beside the screen, so its line may come a moment after BattleUI shows.
         private static string Seed(PlayerRun run)
         {
-            lock (run.Log)
-                return Regex.Match(run.Log.ToString(), " seek = (-?\\d+)").Groups[1].Value;
+            for (int i = 0; ; i++)
+            {
+                string seed;
+                lock (run.Log)
+                    seed = Regex.Match(run.Log.ToString(), " seek = (-?\\d+)").Groups[1].Value;
+                if (seed != "" || i == 50)
+                    return seed;
+                System.Threading.Thread.Sleep(100);
+            }
         }
 
         [Fact]

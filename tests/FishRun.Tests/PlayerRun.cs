@@ -3,6 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Text;
 
+// The players run in real time: one test at a time, so none is slowed past its battle's timing by another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace FishRun.Tests
 {
     /// <summary>

@@ -8,8 +8,6 @@ using System.Collections.Generic;
 /// </summary>
 public class AssetsLoader : SingletonMono<AssetsLoader>
 {
-    Action<byte[]> m_callback;
-
     public string GetPath(string path)
     {
         string result = "file://" + Application.streamingAssetsPath + path;
@@ -26,16 +24,15 @@ public class AssetsLoader : SingletonMono<AssetsLoader>
 
     public void LoadBytes(string path, Action<byte[]> onComplate)
     {
-        m_callback = onComplate;
-        StartCoroutine(Load(path));
+        StartCoroutine(Load(path, onComplate));
     }
 
-    System.Collections.IEnumerator Load(string path)
+    System.Collections.IEnumerator Load(string path, Action<byte[]> m_callback)
     {
         var p = GetPath(path);
         WWW www = new WWW(p);
         yield return www;
-        // On error only the log is written and the callback never fires.
+        // On error the log is written and the callback gets null.
         if (string.IsNullOrEmpty(www.error))
         {
             while (!www.isDone)
@@ -50,6 +47,10 @@ public class AssetsLoader : SingletonMono<AssetsLoader>
         else
         {
             Debug.LogError(www.error);
+            if (m_callback != null)
+            {
+                m_callback(null);
+            }
         }
     }
 }

@@ -44,7 +44,7 @@ public class BiteSystem : IExecuteSystem
         // the loop.
         foreach (var e in _group.GetEntities(_buffer))
         {
-            if (!e.hasCatcher && !e.hasCaughter && e.hasScale && !e.isChangeSoul && !e.isGod)
+            if (!e.isDead && !e.hasCatcher && !e.hasCaughter && e.hasScale && !e.isChangeSoul && !e.isGod)
             {
                 var config = ConfigManager.Instance.GetAbilityConfigById(1002);
                 var radius = config.Argv1 * 0.001f;

@@ -87,12 +87,11 @@ public class DieSystem : ReactiveSystem<GameEntity>
                             _services.TimerService.CreateCharacterRespawnTimer(e.owner.value.playerId.value, lev, mana);
 
                         }
-
+                        // Alive status is sent for every dead owned character, even when the newbie
+                        // check skipped scoring.
+                        PlayerAliveVO _alive = new PlayerAliveVO { playerId = e.owner.value.playerId.value, isAlive = false };
+                        AppFacade.SendNotification("Battle.PlayerAliveStatus", _alive);
                     }
-                    // Alive status is sent for every dead character, even when the newbie check
-                    // skipped scoring.
-                    PlayerAliveVO _alive = new PlayerAliveVO { playerId = e.owner.value.playerId.value, isAlive = false };
-                    AppFacade.SendNotification("Battle.PlayerAliveStatus", _alive);
                 }
                 // Setting isDead on slot entities makes this system collect them too, so they are
                 // destroyed on a later pass.

@@ -99,16 +99,16 @@ public class Main {
     /// Update调用
     /// </summary>
     public static void Update() {
-        // Removals are applied before additions. An item added and removed in the same frame
-        // therefore stays in the list.
-        for (int i = 0; i < _removeList.Count; i++) {
-            _updateList.Remove(_removeList[i]);
-        }
-        _removeList.Clear();
+        // Additions are applied before removals, so an item added and removed in the same frame
+        // leaves the list.
         for (int i = 0; i < _addList.Count; i++) {
             _updateList.Add(_addList[i]);
         }
         _addList.Clear();
+        for (int i = 0; i < _removeList.Count; i++) {
+            _updateList.Remove(_removeList[i]);
+        }
+        _removeList.Clear();
 
         //更新处理
         if (_updateList != null && _updateList.Count > 0) {

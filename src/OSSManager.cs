@@ -153,15 +153,16 @@ public class OSSManager : Singleton<OSSManager>
             OssObject ossObject = client.GetObject(bucketName, fileName);
             using (var content = ossObject.Content)
             {
-                // FileMode.Create overwrites an existing file.
-                var stream = File.Open(localPath, FileMode.Create);
-                byte[] buf = new byte[1024];
-                int size = 0;
-                while ((size = content.Read(buf, 0, 1024)) != 0)
+                // FileMode.Create overwrites an existing file; the file is closed on an error too.
+                using (var stream = File.Open(localPath, FileMode.Create))
                 {
-                    stream.Write(buf,0,size);
+                    byte[] buf = new byte[1024];
+                    int size = 0;
+                    while ((size = content.Read(buf, 0, 1024)) != 0)
+                    {
+                        stream.Write(buf,0,size);
+                    }
                 }
-                stream.Close();
             }
 
             return true;

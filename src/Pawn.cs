@@ -56,6 +56,8 @@ public class Pawn : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        Calculate();
+        Render();
     }
 
     /// <summary>

@@ -44,7 +44,7 @@ public class PhysicsDetectionSystem: IExecuteSystem {
     }
 
     /// <summary>
-    /// Returns the last forward hit found in distance order, or null when nothing valid was hit.
+    /// Returns the nearest forward hit, or null when nothing valid was hit.
     /// </summary>
     private CollisionData  CheckHit(GameEntity e) {
         CollisionData cs = null;
@@ -90,15 +90,15 @@ public class PhysicsDetectionSystem: IExecuteSystem {
         }
         
         
-        // f tracks the distance of the nearest hit that has already changed movement.
+        // f tracks the distance of the nearest forward hit, so only that one is taken.
         var f=float.MaxValue;
         for (int i = 0; i < _dataList.Count; i++) {
             var c = _dataList[i];
             if (c.targetIsForward&&c.distance<f) {
+                f = c.distance;
                 // A target already in hitRecords is still returned as the hit but does not change
                 // movement again.
                 if (!e.hitRecords.value.Contains(c.target)) {
-                    f = c.distance;
                     Vector3 detectorSpeed, targetSpeed;
                     PhysicsHelper.CalculateCollision(c.detector,c.target,c,out detectorSpeed,out targetSpeed);
                     // Both entities get new movement at once; the target keeps its own speed, only

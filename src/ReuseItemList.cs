@@ -334,9 +334,8 @@ public class ReuseItemList : MonoBehaviour
 
         public void OnScrollTop()
         {
-            // The load-newer callback runs only when a validity check is registered and returns
-            // false.
-            if (_newCallVlid != null && !_newCallVlid.Invoke() && _getNewListCallBack != null)
+            // The load-newer callback runs unless a registered validity check returns true.
+            if ((_newCallVlid == null || !_newCallVlid.Invoke()) && _getNewListCallBack != null)
             {
                 _getNewListCallBack();
             }
@@ -344,9 +343,9 @@ public class ReuseItemList : MonoBehaviour
 
         public void OnScrollBottom()
         {
-            // Same gating as OnScrollTop: the callback runs only while the registered check
-            // returns false.
-            if (_moreCallVlid != null && !_moreCallVlid.Invoke() && _getMoreListCallBack != null) {
+            // Same gating as OnScrollTop: the callback runs unless the registered check returns
+            // true.
+            if ((_moreCallVlid == null || !_moreCallVlid.Invoke()) && _getMoreListCallBack != null) {
                 _getMoreListCallBack();
             }
         }
@@ -464,6 +463,7 @@ public class ReuseItemList : MonoBehaviour
         _moveLength = contentHeight - _viewHeight;
         _reuseLogic = new ReuseLogic();
         _reuseLogic.SetRefershCallback(OnRefershItem);
+        _reuseLogic.RegisterNewOrMoreCallBack(_newCallBack, _moreCallBack);
         _reuseLogic.Init(list, itemHeight, totalCount);
         _reuseLogic.InitScroll(Mathf.Clamp01(1 - _contentRectTransform.anchoredPosition.y / _moveLength), _moveLength);
         ScrollToTop();
@@ -505,6 +505,10 @@ public class ReuseItemList : MonoBehaviour
     {
         _newCallBack = newCallBack;
         _moreCallBack = moreCallBack;
+        if (_reuseLogic != null)
+        {
+            _reuseLogic.RegisterNewOrMoreCallBack(newCallBack, moreCallBack);
+        }
     }
 
     /// <summary>

@@ -176,17 +176,20 @@ public class UIManager {
             return ui;
         }
 
-        // A closed instance is reused without being re-parented. Only its layer list entry and
-        // index follow the given layer.
+        // A closed instance is reused under the given layer, with its layer list entry and index.
         if (_closedUIDic.TryGetValue(uiType, out ui))
         {
-          
+            ui.SetParent(GetLayerTransform(layer));
             ViewRelative(uiType, ui, mediatorType, isAddScene);
             ChangeLayerData(layer, ui);
             return ui;
         }
 
         ui = Create(uiType);
+        if (ui == null)
+        {
+            return null;
+        }
         ui.SetParent(GetLayerTransform(layer));
 
         ViewRelative(uiType, ui, mediatorType, isAddScene);
@@ -213,6 +216,7 @@ public class UIManager {
 
         if (prefab == null) {
             Debug.LogErrorFormat("UI:{0} does not exist!", rname);
+            return null;
         }
         GameObject go = GameObject.Instantiate(prefab);
         go.name = rname;

@@ -108,10 +108,11 @@ public class UView :MonoBehaviour, ECS.IView, IDestroyedListener, IPositionListe
     public void InitView(Contexts contexts, GameEntity entity)
     {
         // The entity must already have id, layer, position and rotation. Their current values are
-        // applied here, and later position and rotation changes arrive through the listeners.
+        // applied here, and later position, rotation and layer changes arrive through the listeners.
         entity.AddDestroyedListener(this);
         entity.AddPositionListener(this);
         entity.AddRotationListener(this);
+        entity.AddLayerListener(this);
 
         _gameObject = this.gameObject;
         _transform = this.transform;

@@ -213,7 +213,12 @@ public class ViewService : Service, IViewService
         if (entity.hasEffectContainer)
         {
             // Indexer rather than Add, so loading the same effect path twice overwrites the entry
-            // instead of throwing.
+            // instead of throwing; the earlier copy is destroyed, as RemoveEffectSystem does.
+            GameObject old;
+            if (entity.effectContainer.effects.TryGetValue(path, out old))
+            {
+                UnityEngine.Object.DestroyImmediate(old);
+            }
             entity.effectContainer.effects[path] = gameObj;
         }else
         {

@@ -39,8 +39,8 @@ public sealed class WeaponTriggerSystem : ReactiveSystem<GameEntity>
 				var targetEntity = _contexts.game.GetEntityWithId(target.targetId);
 				
 				// The target may be gone from the id index or already eaten earlier in this same
-				// loop.
-				if (targetEntity == null || targetEntity.isDead)
+				// loop, and an owner eaten earlier in it eats no more.
+				if (targetEntity == null || targetEntity.isDead || owner.isDead)
 					continue;
 				// A giant eats any non-giant whatever the levels; otherwise the owner needs a
 				// level at least equal to the target's, so equal levels still eat.

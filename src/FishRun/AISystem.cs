@@ -109,15 +109,14 @@ namespace FishRun
                         Vector3 characterPosition = character.position.value;
 
                         // Every live character in attack radius is hit, not just the target; the
-                        // kill statistic is recorded even for god-mode characters who survive.
+                        // kill statistic is recorded only for those who die, not god-mode ones.
                         if ((characterPosition - creepPosition).sqrMagnitude <= config.AttackRadius * config.AttackRadius * 0.0001f)
                         {
-                            // 统计海怪击杀,策划需求
-                            _services.StatisticServicer.ArchiveData(character.owner.value.playerId.value, 
-                                AutoGen.StatistiCategory.SeaMonsterKill, 1);
-
                             if (!character.isGod)
                             {
+                                // 统计海怪击杀,策划需求
+                                _services.StatisticServicer.ArchiveData(character.owner.value.playerId.value, 
+                                    AutoGen.StatistiCategory.SeaMonsterKill, 1);
                                 character.isDead = true;
                                 creep.ReplaceAnimation("NPC_Attack");
                             }

@@ -25,14 +25,16 @@ namespace FishRun
         /// </summary>
         protected override void Execute(List<GameEntity> entities)
         {
-            GameEntity target = entities[0];
-            if (target.isChangeSoul && target.hasSource)
+            foreach (GameEntity target in entities)
             {
-                AddBuff(target);
-            }
-            else
-            {
-                RemoveBuff(target);
+                if (target.isChangeSoul && target.hasSource)
+                {
+                    AddBuff(target);
+                }
+                else
+                {
+                    RemoveBuff(target);
+                }
             }
         }
 

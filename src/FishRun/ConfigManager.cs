@@ -605,9 +605,10 @@ namespace FishRun
                     string[] temp = txtinfo.Split(new string[] { "\n" }, StringSplitOptions.None);
                     for (int i = 0; i < temp.Length; i++)
                     {
-                        // Every line is added, including blank ones. A trailing newline adds an
-                        // empty name at the end.
-                        _randomNames.Add(temp[i].Trim().Replace("\r", string.Empty));
+                        // Blank lines, such as the one after a trailing newline, are skipped.
+                        string name = temp[i].Trim().Replace("\r", string.Empty);
+                        if (name.Length > 0)
+                            _randomNames.Add(name);
                     }
                 }
             }
@@ -637,9 +638,10 @@ namespace FishRun
                     string[] temp = txtinfo.Split(new string[] { "\n" }, StringSplitOptions.None);
                     for (int i = 0; i < temp.Length; i++)
                     {
-                        // Blank lines are added here as well, so an empty entry can be returned as
-                        // a name.
-                        _AINames.Add(temp[i].Trim().Replace("\r", string.Empty));
+                        // Blank lines are skipped here as well.
+                        string name = temp[i].Trim().Replace("\r", string.Empty);
+                        if (name.Length > 0)
+                            _AINames.Add(name);
                     }
                 }
             }

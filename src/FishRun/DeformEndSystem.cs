@@ -19,19 +19,20 @@ namespace FishRun
         }
 
         /// <summary>
-        /// Only the first collected entity is processed, so if several change Deform in the same
-        /// frame, the others are skipped.
+        /// Every collected entity is processed, so several may change Deform in the same frame.
         /// </summary>
         protected override void Execute(List<GameEntity> entities)
         {
-            GameEntity target = entities[0];
-            if (target.isDeform && target.hasSource)
+            foreach (GameEntity target in entities)
             {
-                AddBuff(target);
-            }
-            else
-            {
-                RemoveBuff(target);
+                if (target.isDeform && target.hasSource)
+                {
+                    AddBuff(target);
+                }
+                else
+                {
+                    RemoveBuff(target);
+                }
             }
         }
 

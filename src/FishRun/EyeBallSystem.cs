@@ -38,7 +38,7 @@ namespace FishRun {
 					}
 					continue;
 				}
-				if (!ownerEntity.hasPosition)
+				if (ownerEntity == null || !ownerEntity.hasPosition)
 					continue;
 				float sight = _game.sight.value;
 				if (ownerEntity.isCharacter) {

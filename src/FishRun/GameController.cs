@@ -193,13 +193,13 @@ namespace FishRun
 
 		void InitEntityParent()
 		{
-			Transform decoratesParent = GameObject.Find("Decorates").transform;
-			Transform monstersParent = GameObject.Find("NPCs").transform;
-			Transform heroParent = GameObject.Find("Players").transform;
-			Transform itemParent = GameObject.Find("Items").transform;
-			Transform starsParent = GameObject.Find("Stars").transform;
-			Transform othersParent = GameObject.Find("Others").transform;
-			Transform shadesParent = GameObject.Find("Shades").transform;
+			Transform decoratesParent = GameObject.Find("Decorates")?.transform;
+			Transform monstersParent = GameObject.Find("NPCs")?.transform;
+			Transform heroParent = GameObject.Find("Players")?.transform;
+			Transform itemParent = GameObject.Find("Items")?.transform;
+			Transform starsParent = GameObject.Find("Stars")?.transform;
+			Transform othersParent = GameObject.Find("Others")?.transform;
+			Transform shadesParent = GameObject.Find("Shades")?.transform;
 
 			_entityParent.Clear();
 			if (decoratesParent)

@@ -47,7 +47,7 @@ namespace FishRun
                 item = items[config.ID];
             }
 
-            // GetSelectIpConfigID parses this name back to an int, so it must remain the plain ID.
+            // The item is named after its plain ID.
             item.gameObject.name = config.ID.ToString();
             item.SetData(config, toggleGroup);
         }
@@ -61,8 +61,7 @@ namespace FishRun
         }
 
         /// <summary>
-        /// Returns -1 when no toggle is on; int.Parse throws if a toggle's object name is not an
-        /// integer.
+        /// Returns the ID of the item whose toggle is on, or -1 when no toggle is on.
         /// </summary>
         public int GetSelectIpConfigID()
         {
@@ -71,7 +70,13 @@ namespace FishRun
             {
                 if (toggle.isOn)
                 {
-                    return int.Parse(toggle.gameObject.name);
+                    foreach (var item in items)
+                    {
+                        if (item.Value.toggle == toggle)
+                        {
+                            return item.Key;
+                        }
+                    }
                 }
             }
             return -1;

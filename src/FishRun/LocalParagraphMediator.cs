@@ -46,8 +46,8 @@ namespace FishRun
             int curScore = userProxy.PlayerParagraphScore + addScore;
             ParagraphVo lastVo = userProxy.GetParagraphVo(userProxy.PlayerParagraphScore);
             ParagraphVo curVo = userProxy.GetParagraphVo(curScore);
-            // If either tier is missing, _status stays at its default and _curVo may be null;
-            // ChangeStatus then dereferences it.
+            // If either tier is missing, _status stays at its default; without a new tier nothing
+            // is shown.
             if (curVo != null&& lastVo!=null)
             {
                 _ui.ShowDivision(ResourcesMgr.GetDivisionSprite(curScore, false));
@@ -66,7 +66,7 @@ namespace FishRun
                     if (lastVo.activeStarCount == curVo.activeStarCount)
                         _status = _status == 0 ? DivisionStatus.OnlyGaintScore : _status;
                     else
-                        _status = DivisionStatus.GainScore;
+                        _status = _status == 0 ? DivisionStatus.GainScore : _status;
                 }
                 else if (lastVo.config.Id > curVo.config.Id)
                 {
@@ -74,7 +74,7 @@ namespace FishRun
                 }
                 else
                 {
-                    _status = DivisionStatus.GainScore;
+                    _status = _status == 0 ? DivisionStatus.GainScore : _status;
                 }
             }
             // The award is committed before anything is displayed, so reopening this screen would
@@ -82,7 +82,8 @@ namespace FishRun
             userProxy.PlayerParagraphScore = curScore;
             this._curVo = curVo;
             this._addScore = addScore;
-            ChangeStatus(_status);
+            if (curVo != null)
+                ChangeStatus(_status);
         }
 
         void OnClickContinueBtn(PointerEventData data)

@@ -42,6 +42,7 @@ namespace FishRun
             List<string> list = new List<string>();
             list.Add("Room.CancelMatchingSuccess");
             list.Add("Room.CancelMatchingFailed");
+            list.Add("Room.MatchingFailed");
             list.Add("Battle.StartBattleSuccess");
             return list;
         }
@@ -64,6 +65,7 @@ namespace FishRun
                     {
                         UIManager.ShowTips("匹配玩家失败");
                     }
+                    UIManager.Close<MatchingUI>();
                     break;
                 case "Battle.StartBattleSuccess":
                     // The body is unboxed as an int and given to GameController before the scene

@@ -70,7 +70,7 @@ namespace FishRun
                 case CreateObjEnum.LittlePlayer:
                 {
                     BattleProxy battleProxy = AppFacade.RetrieveProxy<BattleProxy>();
-                    battleProxy.CreatePlayer(1, localCharacter.position.value + Vector3.right * 10, 900, 100, -1, "小叽萌");
+                    battleProxy.CreatePlayer(1, (localCharacter != null ? localCharacter.position.value : services.CreatorService.GetPlayerRespawnPos()) + Vector3.right * 10, 900, 100, -1, "小叽萌");
                     TimeTaskManager.AddTimer(100, 0, () =>
                     {
                         Singleton<NewBieController>.Instance.MoveToNextNewBieStep(0);
@@ -80,8 +80,9 @@ namespace FishRun
                 case CreateObjEnum.LargerPlayer:
                 {
                     BattleProxy battleProxy = AppFacade.RetrieveProxy<BattleProxy>();
-                    // The bot spawns 15 units left of the local character.
-                    GameEntity robot = battleProxy.CreatePlayer(5, localCharacter.position.value + Vector3.right * -15, 899, 101, -1, "萌大鱼");
+                    // The bot spawns 15 units left of the local character (of a respawn point while it
+                    // has none).
+                    GameEntity robot = battleProxy.CreatePlayer(5, (localCharacter != null ? localCharacter.position.value : services.CreatorService.GetPlayerRespawnPos()) + Vector3.right * -15, 899, 101, -1, "萌大鱼");
                     // It is set to move right, toward the local character, and only if it already
                     // has a character with a MoveDir.
                     if (robot.hasControlledCharacter)

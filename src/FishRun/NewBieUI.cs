@@ -39,6 +39,9 @@ namespace FishRun
         private GuidanceEventPenetrate _eventPenetrate;
 
         private bool _isCanClickDialog;
+        // Counts the dialogs shown, so only the latest dialog's timer unlocks clicks.
+        private int _dialogCount;
+        private Coroutine _maskHandle;
 
         public override void InitUI()
         {
@@ -75,9 +78,10 @@ namespace FishRun
             _guidanceMask.SetTarget(target, isQuare);
             _eventPenetrate.SetTarget(target.gameObject, isCanTouch, callback);
             // Mask clicks cannot continue the step until MaskRunDone sets this flag after 2
-            // seconds.
+            // seconds; an earlier mask's wait is stopped.
             _isMaskContinue = false;
-            StartCoroutine(MaskRunDone());
+            if (_maskHandle != null) StopCoroutine(_maskHandle);
+            _maskHandle = StartCoroutine(MaskRunDone());
         }
 
         // Set 2 seconds to let player to observe the action of tutorial
@@ -99,6 +103,7 @@ namespace FishRun
         /// </summary>
         public void HideMask()
         {
+            if (_maskHandle != null) StopCoroutine(_maskHandle);
             _isMaskContinue = false;
             _eventPenetrate.SetHandleTouch(_isMaskContinue);
             _eventPenetrate.SetTarget(null, false, null);
@@ -120,11 +125,13 @@ namespace FishRun
             _handle = StartCoroutine(OnStartWriter());
             _isDialogShowOver = false;
             _isCanClickDialog = false;
-            // Dialog clicks are ignored until this timer fires, so a fast tap cannot advance right
-            // away.
+            // Dialog clicks are ignored until this dialog's timer fires, so a fast tap cannot
+            // advance right away.
+            int dialog = ++_dialogCount;
             TimeTaskManager.AddTimer(1500, 0, () =>
             {
-                _isCanClickDialog = true;
+                if (dialog == _dialogCount)
+                    _isCanClickDialog = true;
             });
         }
 

@@ -324,7 +324,7 @@ namespace FishRun
                     {
                         // The catcher check runs after the distance test, so a held fish does not
                         // tighten minDis1 and a farther free fish can still win.
-                        if(player.hasCatcher) continue;
+                        if(other.hasCatcher) continue;
                         humblePlayerTarget = other;
                         minDis1 = dis;
                     }

@@ -57,11 +57,10 @@ namespace FishRun {
 
 		public void ManaSlider(int min, int max, int value) {
 			if (manaSlider) {
-				// The value is set before the bounds, so Unity clamps it against the previous
-				// range. Moving this line after the bounds changes the result.
-				manaSlider.value = value;
+				// The bounds are set before the value, so Unity clamps it against the new range.
 				manaSlider.minValue = min;
 				manaSlider.maxValue = max;
+				manaSlider.value = value;
 			}
 		}
 

@@ -45,7 +45,7 @@ namespace FishRun
         public override void Execute(INotification notification)
         {
             Debug.Log("exit battle");
-            SCExitBattle sendMessage = new SCExitBattle();
+            CSExitBattle sendMessage = new CSExitBattle();
             NetworkManager.Instance.SendMsgToServer(sendMessage);
         }
     }

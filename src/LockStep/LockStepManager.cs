@@ -96,6 +96,7 @@ namespace LockStep
         {
             _clientFrameIndex = 0;
             _logicFrameIndex = 0;
+            _frameCount = 0;
             _logicFrameQ.Clear();
             FrameManager.Initialize();
         }

@@ -39,12 +39,19 @@ namespace Obsolete
 
         void OnEnable()
         {
-            // The handlers are never removed in the code shown, so enabling this object twice
-            // registers them twice.
+            // The handlers are removed again in OnDisable, so enabling this object twice
+            // registers them once.
             EasyJoystick.On_JoystickMove += EasyJoystickOnJoystickMove;
 
             EasyJoystick.On_JoystickMoveStart += EasyJoystick_On_JoystickMoveStart;
             EasyJoystick.On_JoystickMoveEnd += EasyJoystick_On_JoystickMoveEnd;
+        }
+
+        void OnDisable()
+        {
+            EasyJoystick.On_JoystickMove -= EasyJoystickOnJoystickMove;
+            EasyJoystick.On_JoystickMoveStart -= EasyJoystick_On_JoystickMoveStart;
+            EasyJoystick.On_JoystickMoveEnd -= EasyJoystick_On_JoystickMoveEnd;
         }
 
         public PlayerEntity player
@@ -217,13 +224,6 @@ namespace Obsolete
                     m_player.TurnLighting(m_player.position + new Vector2(horizontalAxis, verticalAxis).normalized);
                 }
             }
-
-
-            // This runs an extra update and render per joystick event on top of the frame's
-            // Update, so the player moves faster while the stick is held. The buff does not
-            // advance here.
-            m_player.Update();
-            Render();
         }
 
 

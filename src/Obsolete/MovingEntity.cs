@@ -66,7 +66,7 @@ namespace Obsolete
         public Vector2 heading
         {
             get { return m_vHeading; }
-            set { m_vHeading = value; }
+            set { m_vHeading = value; m_vSide = m_vHeading.Perp(); }
         }
 
         public Vector2 side
@@ -140,9 +140,9 @@ namespace Obsolete
         public void SetHeading(Vector2 newHeading)
         {
 
-            // Only vectors longer than one are accepted, so a zero or short vector never replaces
-            // the heading.
-            if (newHeading.sqrMagnitude > 1f)
+            // Only unit vectors (up to rounding) are accepted, so a zero or unnormalised vector
+            // never replaces the heading.
+            if (Mathf.Abs(newHeading.sqrMagnitude - 1f) < 0.00001f)
             {
                 m_vHeading = newHeading;
 

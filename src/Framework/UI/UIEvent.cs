@@ -290,8 +290,9 @@ namespace Framework.UI
         }
 
         /// <summary>
-        /// Re-raycasts at the event's position and forwards the event to every other hit object
-        /// that has a matching handler, skipping this object itself. Only the first
+        /// Re-raycasts at the event's position and forwards the event to every hit object under
+        /// this one (the results come top-most first) that has a matching handler, so two
+        /// pass-through objects never hand an event back and forth. Only the first
         /// IEventSystemHandler component on each hit object is checked, so a handler on a second
         /// component of the same object is not reached.
         /// </summary>
@@ -299,9 +300,15 @@ namespace Framework.UI
         {
             List<RaycastResult> raycastResults = new List<RaycastResult>();
             EventSystem.current.RaycastAll(eventData, raycastResults);
+            bool underneath = false;
             foreach(RaycastResult result in raycastResults)
             {
                 if(gameObject == result.gameObject)
+                {
+                    underneath = true;
+                    continue;
+                }
+                if (!underneath)
                 {
                     continue;
                 }

@@ -51,7 +51,7 @@ namespace FishRun {
       for (int i = 0; i < entities.Count; ++i) {
         var entity = entities[i];
         // When the local character dies, every grass patch is made opaque again.
-        if (entity.owner.value.isLocal) {
+        if (entity.hasOwner && entity.owner.value.isLocal) {
 				  foreach (var grass in _grasses) {
             grass.isGrasssTranslucence = false;
 	        }

@@ -216,11 +216,31 @@ namespace FishRun.Tests
                 Assert.Equal(fish.position.value.y, camera.transform.position.y, 3);
                 Assert.Equal(fish.characterConfig.value.CameraSize, camera.orthographicSize, 1);
                 Assert.Equal(UIManager.WorldPosToUIPos(fish.position.value), ((RectTransform)fish.headSolt.value.playerHUD.value.transform).anchoredPosition3D);
+                // The head HUD's bar takes a new level's bounds before the mana.
+                fish.ReplaceMana(500);
+                StandInPlayer.Wait(0.1f);
+                Assert.Contains("ManaSlider slider=500", StandInPlayer.Command("screen"));
             }
             finally
             {
                 Quit();
             }
+        }
+
+        [Fact]
+        public void APawnMovedSwimsOnEachFrame()
+        {
+            StandInPlayer.FixedStep = true;
+            StandInPlayer.Boot("LogicScene");
+            var pawn = new GameObject("Pawn").AddComponent<Pawn>();
+            pawn.cube = new GameObject("Cube").transform;
+            pawn.Init(0.1f, 1f, 2f, 1f, 1f, 1f, 0.1f, 5, 110);
+            pawn.Move(new Vector2(0, 1));
+            for (int i = 0; i < 15; i++)
+                StandInPlayer.Frame();
+            Assert.True(pawn.transform.position.x > 0.1f && pawn.transform.position.y > 0, pawn.transform.position.ToString());
+            Object.DestroyImmediate(pawn.cube.gameObject);
+            Object.DestroyImmediate(pawn.gameObject);
         }
 
         [Fact]

@@ -41,6 +41,18 @@ namespace FishRun.Tests
         }
 
         [Fact]
+        public void LoadBytesHandsEachCallerItsOwnFile()
+        {
+            StandInPlayer.FixedStep = true;
+            byte[] ip = null, version = null;
+            SingletonMono<AssetsLoader>.Instance.LoadBytes("/IPConfig.csv", bytes => ip = bytes);
+            SingletonMono<AssetsLoader>.Instance.LoadBytes("/VersionInfo.ver", bytes => version = bytes);
+            StandInPlayer.Wait(0.2f);
+            Assert.Contains("127.0.0.1", System.Text.Encoding.UTF8.GetString(ip));
+            Assert.Contains("1.0.0", System.Text.Encoding.UTF8.GetString(version));
+        }
+
+        [Fact]
         public void LookupsReturnTheRowsOrNullForAMissingKey()
         {
             var config = Load();

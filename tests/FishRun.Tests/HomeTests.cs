@@ -156,6 +156,27 @@ namespace FishRun.Tests
         }
 
         [Fact]
+        public void AFailedMatchClosesTheMatchingScreenWithATip()
+        {
+            Boot();
+            AppFacade.RetrieveProxy<UserProxy>().Data = new UserData { UserId = 5 };
+            try
+            {
+                UIManager.Show<MatchingUI, MatchingMediator>(UILayer.BASE_LAYER, true);
+                AppFacade.SendNotification("Room.MatchingFailed", new SCQuickMatch { Result = 1 });
+                StandInPlayer.Wait(0.1f);
+                string screen = StandInPlayer.Command("screen");
+                Assert.DoesNotContain("MatchingUI", screen);
+                Assert.Contains("匹配玩家失败", screen);
+            }
+            finally
+            {
+                AppFacade.RetrieveProxy<UserProxy>().Data = null;
+                Main.Destroy();
+            }
+        }
+
+        [Fact]
         public void FilterMatchDataTellsAFreshMatchFromOneInARoom()
         {
             Boot();

@@ -43,5 +43,24 @@ namespace FishRun.Tests
                 Contexts.sharedInstance = null;
             }
         }
+
+        [Fact]
+        public void ClearedMidTurnTheClientWaitsForTheNextServerFrame()
+        {
+            BattleRuleTests.Battle(1);
+            try
+            {
+                var lockStep = LockStepManager.Instance;
+                while (lockStep.FrameCount % 4 == 0)
+                    StandInPlayer.Frame();
+                lockStep.Clear();
+                StandInPlayer.Wait(0.2f);
+                Assert.Equal(0, lockStep.FrameCount);
+            }
+            finally
+            {
+                BattleRuleTests.Quit();
+            }
+        }
     }
 }

@@ -62,6 +62,8 @@ namespace FishRun.Tests
                     byte[] reply = packer.Pack(new MessageElement(MessageIdConstants.SCPing, echo));
                     server.GetStream().Write(reply, 0, reply.Length);
                     Pump(received, 2);
+                    new ExitBattleCommand().Execute(null);
+                    Assert.Equal(MessageIdConstants.CSExitBattle, packer.Unpack(server.GetStream()).GetMessageId());
                 }
                 Pump(received, 3);
 

@@ -356,6 +356,15 @@ namespace FishRun.Tests
             Assert.True((Fish(4).position.value - Fish(3).position.value).magnitude > 5);
             Assert.InRange(Fish(5).mana.value, mana + 9, mana + 10);
             Assert.NotEqual(new Vector3(25, -15, 0), Fish(6).position.value);
+            // A smaller fish held by another is passed over for a farther free one.
+            var chaser = game.GetEntityWithPlayerId(7);
+            Level(Fish(7), 2, 400);
+            var held = Fish(1).position.value;
+            Place(Fish(7), held.x, held.y - 3);
+            Place(Fish(8), held.x, held.y - 8);
+            chaser.AddPlayerAI(new PlayerAIParam(1));
+            Step(1);
+            Assert.Same(Fish(8), chaser.playerAI.value.Target);
         }
 
         [Fact]
@@ -405,6 +414,64 @@ namespace FishRun.Tests
             Assert.DoesNotContain("DeadLayer", Screen());
             Step(101);
             Assert.False(fish.isGod);
+        }
+
+        [Fact]
+        public void AFishEatenEarlierInTheFrameBitesNoMore()
+        {
+            Still();
+            // At night each fish bites the bigger one a unit ahead; the first in the bite order is the smallest.
+            var row = game.GetGroup(GameMatcher.Character).GetEntities().Take(3).ToArray();
+            Level(row[1], 2, 400);
+            Level(row[2], 3, 700);
+            game.ReplaceDayStatus(DayStatus.Night);
+            for (int i = 0; i < 3; i++)
+                Place(row[i], -1 + i, 15);
+            Step(2);
+            Assert.True(row[1].isDead || !row[1].isEnabled);
+            Assert.False(row[2].isDead);
+        }
+
+        [Fact]
+        public void FishThatTakeOrLeaveAFormInTheSameFrameAllChange()
+        {
+            Still();
+            var soul = services.CreatorService.CreateItem(new Vector3(0, 10, 0), ConfigManager.Instance.GetItemConfig(9));
+            var coral = game.GetGroup(GameMatcher.Shapechanger).GetEntities()[0];
+            for (int n = 1; n <= 4; n++)
+                Fish(n).ReplaceSource(n <= 2 ? soul.id.value : coral.id.value);
+            Fish(1).isChangeSoul = Fish(2).isChangeSoul = true;
+            Fish(3).isDeform = Fish(4).isDeform = true;
+            Step(1);
+            Assert.Equal(new[] { "Models/ItemSoul", "Models/ItemSoul", "Models/Coral", "Models/Coral" }, Enumerable.Range(1, 4).Select(n => Fish(n).modelName.value));
+        }
+
+        [Fact]
+        public void AFishWithoutOwnerAnEyeWithoutOwnerAndATutorialStepWithoutTheLocalFishStopNothing()
+        {
+            Still();
+            var ownerless = Fish(2);
+            ownerless.RemoveOwner();
+            ownerless.isDead = true;
+            Step(2);
+            Assert.DoesNotContain(ownerless, game.GetGroup(GameMatcher.Character).GetEntities());
+            game.GetGroup(GameMatcher.EyeBall).GetEntities()[0].ReplaceOwner(null);
+            game.ReplaceDayStatus(DayStatus.Dusk);
+            new EyeBallSystem(Contexts.sharedInstance).Execute();
+            Fish(1).isDead = true;
+            Step(2);
+            new NewBiCreateObjTask().Execute(new Config.NewBieConfig { Condition = "LittlePlayer" });
+            new NewBiCreateObjTask().Execute(new Config.NewBieConfig { Condition = "LargerPlayer" });
+            Assert.True(game.GetEntityWithPlayerId(100).hasControlledCharacter && game.GetEntityWithPlayerId(101).hasControlledCharacter);
+        }
+
+        [Fact]
+        public void AViewTakesTheLayerItsEntityIsGiven()
+        {
+            Still();
+            Fish(1).ReplaceLayer(EnumLayer.Item);
+            Step(1);
+            Assert.Equal((int)EnumLayer.Item, ((UView)Fish(1).view.value).gameObject.layer);
         }
     }
 }

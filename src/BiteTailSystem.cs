@@ -40,7 +40,7 @@ public class BiteTailSystem : IExecuteSystem
     {
         foreach (var e in _group.GetEntities(_buffer))
         {
-            if (!e.hasCatcher && !e.hasCaughter && !e.hasBiteTailCDTime)
+            if (!e.isDead && !e.hasCatcher && !e.hasCaughter && !e.hasBiteTailCDTime)
             {
                 var config = ConfigManager.Instance.GetAbilityConfigById(1002);
                 var radius = config.Argv1 * 0.001f;

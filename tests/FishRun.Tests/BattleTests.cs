@@ -164,9 +164,10 @@ namespace FishRun.Tests
     [Collection("Engine")]
     public class BattleRuleTests
     {
-        // A LOCAL battle (BootLocal) run for the given seconds.
+        // A LOCAL battle (BootLocal) run for the given seconds, from the same random state whatever ran before.
         internal static void Battle(float seconds)
         {
+            RandomHelper.InitSeed(1);
             StandInPlayer.FixedStep = true;
             StandInPlayer.Boot("BootLocal");
             StandInPlayer.Wait(seconds);

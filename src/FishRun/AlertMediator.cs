@@ -27,30 +27,33 @@ namespace FishRun
 
         /// <summary>
         /// okAction is set only in one-button mode and resultAction only in two-button mode, so at
-        /// most one of them fires. The dialog always closes afterwards.
+        /// most one of them fires. The dialog closes first, so a callback may show the next alert.
         /// </summary>
         public void OnClickBtnConfirm(PointerEventData data)
         {
-            if(_view.okAction != null)
-            {
-                _view.okAction();
-            }
-            if( _view.resultAction != null)
-            {
-                _view.resultAction(true);
-            }
+            var okAction = _view.okAction;
+            var resultAction = _view.resultAction;
             UIManager.Close<AlertUI>();
+            if(okAction != null)
+            {
+                okAction();
+            }
+            if( resultAction != null)
+            {
+                resultAction(true);
+            }
         }
         /// <summary>
         /// Cancel reports false to resultAction; in one-button mode the cancel button is hidden.
         /// </summary>
         public void OnClickBtnCancel(PointerEventData data)
         {
-            if (_view.resultAction != null)
-            {
-                _view.resultAction(false);
-            }
+            var resultAction = _view.resultAction;
             UIManager.Close<AlertUI>();
+            if (resultAction != null)
+            {
+                resultAction(false);
+            }
         }
     }
 }

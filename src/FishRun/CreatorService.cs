@@ -10,7 +10,7 @@ namespace FishRun
     public class CreatorService : Service
     {
         /// <summary>
-        /// Static, so ids keep counting up across instances.
+        /// Static, so ids keep counting up across instances; GameController starts each battle at 1.
         /// </summary>
         public static int id = 1;
 

@@ -65,9 +65,12 @@ namespace FishRun
             target.ReplaceEffectRemoveByName("DeformEffect");
         }
 
+        /// <summary>
+        /// RemoveBuff reads characterConfig, so a fish destroyed in its form is skipped.
+        /// </summary>
         protected override bool Filter(GameEntity entity)
         {
-            return true;
+            return entity.hasCharacterConfig;
         }
 
         protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)

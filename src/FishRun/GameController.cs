@@ -103,6 +103,9 @@ namespace FishRun
 		/// after this.
 		/// </summary>
 		private void InitSystem() {
+			// Every battle counts ids from 1, so each client gives an entity the id that another
+			// client's input names.
+			CreatorService.id = 1;
 			_contexts = Contexts.sharedInstance;
 			_game = _contexts.game;
 			

@@ -228,6 +228,25 @@ namespace FishRun.Tests
             }
         }
 
+        // A deform input names the shapechanger by id, so every client must count ids alike whatever it played before.
+        [Fact]
+        public void EachBattleGivesItsShapechangersTheSameIds()
+        {
+            System.Func<int[]> ids = () => Contexts.sharedInstance.game.GetGroup(GameMatcher.Shapechanger).GetEntities().Select(e => e.id.value).OrderBy(i => i).ToArray();
+            Battle(1);
+            var first = ids();
+            Quit();
+            Battle(1);
+            try
+            {
+                Assert.Equal(first, ids());
+            }
+            finally
+            {
+                Quit();
+            }
+        }
+
         [Fact]
         public void APawnMovedSwimsOnEachFrame()
         {

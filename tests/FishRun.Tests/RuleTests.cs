@@ -433,7 +433,7 @@ namespace FishRun.Tests
         }
 
         [Fact]
-        public void FishThatTakeOrLeaveAFormInTheSameFrameAllChange()
+        public void FishThatTakeOrLeaveAFormInTheSameFrameAllChangeAndFormedFishCanDie()
         {
             Still();
             var soul = services.CreatorService.CreateItem(new Vector3(0, 10, 0), ConfigManager.Instance.GetItemConfig(9));
@@ -444,6 +444,11 @@ namespace FishRun.Tests
             Fish(3).isDeform = Fish(4).isDeform = true;
             Step(1);
             Assert.Equal(new[] { "Models/ItemSoul", "Models/ItemSoul", "Models/Coral", "Models/Coral" }, Enumerable.Range(1, 4).Select(n => Fish(n).modelName.value));
+            // A fish that dies in a form is destroyed, which takes the form away with no fish left to restore.
+            var coralFish = Fish(3);
+            coralFish.isDead = true;
+            Step(3);
+            Assert.False(coralFish.isEnabled);
         }
 
         [Fact]

@@ -76,6 +76,11 @@ namespace FishRun.Tests
                 StandInPlayer.Command("click BtnConfirm");
                 Assert.True(confirmed);
                 Assert.False(AppFacade.HasMediator(AlertMediator.NAME));
+
+                // A confirm that shows the next alert, as the version check's retry does, leaves it open.
+                new AlertBox().Alert("title", "text", () => new AlertBox().Alert("retry"));
+                StandInPlayer.Command("click BtnConfirm");
+                Assert.Contains("TxtTip \"retry\"", StandInPlayer.Command("screen"));
             }
             finally
             {

@@ -49,9 +49,9 @@ public class ChangeSoulBuffExecutor : BuffExecutor
             {
                 targetEt.ReplaceStartSoulMana(0);  
             }
-            if (targetEt.hasHeadSolt)
+            if (targetEt.hasHeadSlot)
             {
-                targetEt.headSolt.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, 0);
+                targetEt.headSlot.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, 0);
             }
 
             // Recorded on every removal that has a target, so an expired buff still counts as a
@@ -72,9 +72,9 @@ public class ChangeSoulBuffExecutor : BuffExecutor
 
         float remainTime = buff.duration.value - buff.time.value;
 
-        if (targetEt.hasHeadSolt)
+        if (targetEt.hasHeadSlot)
         {
-            targetEt.headSolt.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, remainTime);
+            targetEt.headSlot.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, remainTime);
         }
 
         if (targetEt.hasStartSoulMana && targetEt.hasMana && targetEt.hasAddMana)

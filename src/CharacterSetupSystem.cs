@@ -37,9 +37,9 @@ public class CharacterSetupSystem: ReactiveSystem<GameEntity> {
                 _contexts.game.cameraEntity.ReplaceCameraSize(element.CameraSize);
 			}
 			// The HUD is refreshed here because level changes replace the mana limits.
-			if (entity.hasHeadSolt) {
-		        entity.headSolt.value.playerHUD.value.ManaSlider(element.MinMana, element.MaxMana, entity.mana.value);
-            	entity.headSolt.value.playerHUD.value.UpdateLevel(entity.level.value);
+			if (entity.hasHeadSlot) {
+		        entity.headSlot.value.playerHUD.value.ManaSlider(element.MinMana, element.MaxMana, entity.mana.value);
+            	entity.headSlot.value.playerHUD.value.UpdateLevel(entity.level.value);
             }
 		}
 	}

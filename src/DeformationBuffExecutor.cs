@@ -36,9 +36,9 @@ public class DeformationBuffExecutor : BuffExecutor
     {
         var targetEt = buff.target.value;
         targetEt.isCanDeform = false;
-        if (targetEt.hasHeadSolt)
+        if (targetEt.hasHeadSlot)
         {
-            targetEt.headSolt.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, 0);
+            targetEt.headSlot.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, 0);
         }
 
         if (targetEt.owner.value.isLocal)
@@ -52,9 +52,9 @@ public class DeformationBuffExecutor : BuffExecutor
     {
         var targetEt = buff.target.value;
         float remainTime = buff.duration.value - buff.time.value;
-        if (targetEt.hasHeadSolt)
+        if (targetEt.hasHeadSlot)
         {
-            targetEt.headSolt.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, remainTime);
+            targetEt.headSlot.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, remainTime);
         }
     }
 }

@@ -21,9 +21,9 @@ public class DeformingBuffExecutor : BuffExecutor
         // Clearing the flag ends the disguise; the HUD timer is zeroed so no stale countdown
         // remains.
         targetEt.isDeform = false;
-        if (targetEt.hasHeadSolt)
+        if (targetEt.hasHeadSlot)
         {
-            targetEt.headSolt.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, 0);
+            targetEt.headSlot.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, 0);
         }
     }
 
@@ -32,9 +32,9 @@ public class DeformingBuffExecutor : BuffExecutor
         var targetEt = buff.target.value;
         // Remaining time is duration minus elapsed and may go below zero on the last tick.
         float remainTime = buff.duration.value - buff.time.value;
-        if (targetEt.hasHeadSolt)
+        if (targetEt.hasHeadSlot)
         {
-            targetEt.headSolt.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, remainTime);
+            targetEt.headSlot.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, remainTime);
         }
     }
 }

@@ -103,11 +103,11 @@ public class DieSystem : ReactiveSystem<GameEntity>
                 {
                     e.tailSlot.value.isDead = true;
                 }
-                if (e.hasHeadSolt)
+                if (e.hasHeadSlot)
                 {
                     // The HUD's buff icons are cleared before the head slot is killed.
-                    e.headSolt.value.playerHUD.value.ClearBuff();
-                    e.headSolt.value.isDead = true;
+                    e.headSlot.value.playerHUD.value.ClearBuff();
+                    e.headSlot.value.isDead = true;
                 }
                 if (e.hasBuffContainer)
                 {

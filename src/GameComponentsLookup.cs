@@ -7,7 +7,7 @@
         /// <summary>
         /// Indices follow the alphabetical order of the full type names, ignoring case. For
         /// example, "AddManaAbilityComponent" sorts before "AddManaComponent", giving
-        /// AddManaAbility = 4 and AddMana = 5. HeadSolt = 54 comes before HUD = 57 because case is
+        /// AddManaAbility = 4 and AddMana = 5. HeadSlot = 54 comes before HUD = 57 because case is
         /// ignored. Adding or renaming a component renumbers every component sorted after it, so an
         /// index stored or sent elsewhere stops matching after such a change.
         /// </summary>
@@ -65,7 +65,7 @@
         public const int GodTempEffect = 51;
         public const int Grass = 52;
         public const int GrasssTranslucence = 53;
-        public const int HeadSolt = 54;
+        public const int HeadSlot = 54;
         public const int HitData = 55;
         public const int HitRecords = 56;
         public const int HUD = 57;
@@ -218,7 +218,7 @@
             "GodTempEffect",
             "Grass",
             "GrasssTranslucence",
-            "HeadSolt",
+            "HeadSlot",
             "HitData",
             "HitRecords",
             "HUD",
@@ -361,7 +361,7 @@
             typeof(FishRun.GodTempEffectComponent),
             typeof(FishRun.GrassComponent),
             typeof(FishRun.GrasssTranslucenceComponent),
-            typeof(FishRun.HeadSoltComponent),
+            typeof(FishRun.HeadSlotComponent),
             typeof(FishRun.HitDataComponent),
             typeof(FishRun.HitRecordsComponent),
             typeof(FishRun.HUDComponent),

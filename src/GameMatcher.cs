@@ -794,17 +794,17 @@ public sealed class GameMatcher {
         }
     }
 
-    static Entitas.IMatcher<GameEntity> _matcherHeadSolt;
+    static Entitas.IMatcher<GameEntity> _matcherHeadSlot;
 
-    public static Entitas.IMatcher<GameEntity> HeadSolt {
+    public static Entitas.IMatcher<GameEntity> HeadSlot {
         get {
-            if (_matcherHeadSolt == null) {
+            if (_matcherHeadSlot == null) {
                 var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(54);
                 matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherHeadSolt = matcher;
+                _matcherHeadSlot = matcher;
             }
 
-            return _matcherHeadSolt;
+            return _matcherHeadSlot;
         }
     }
 

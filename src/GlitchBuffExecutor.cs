@@ -34,9 +34,9 @@ public class GlitchBuffExecutor : BuffExecutor
         var targetEt = buff.target.value;
         targetEt.isGlitch = false;
         targetEt.ReplaceEffectRemoveByName("effect_spine");
-        if (targetEt.hasHeadSolt)
+        if (targetEt.hasHeadSlot)
         {
-            targetEt.headSolt.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, 0);
+            targetEt.headSlot.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, 0);
         }
     }
 
@@ -44,9 +44,9 @@ public class GlitchBuffExecutor : BuffExecutor
     {
         var targetEt = buff.target.value;
         float remainTime = buff.duration.value - buff.time.value;
-        if (targetEt.hasHeadSolt)
+        if (targetEt.hasHeadSlot)
         {
-            targetEt.headSolt.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, remainTime);
+            targetEt.headSlot.value.playerHUD.value.SetBuffTime((int) buff.buffType.value, remainTime);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace FishRun {
   }
 
   [Game]
-  public class HeadSoltComponent: IComponent {
+  public class HeadSlotComponent: IComponent {
     public GameEntity value;
   }
 

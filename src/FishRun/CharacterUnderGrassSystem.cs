@@ -24,8 +24,8 @@ namespace FishRun {
         if (entity.isDead) continue;
         if (entity.owner.value.isLocal) continue;
 
-        if (entity.hasHeadSolt) {
-          var playerHUDEntity = entity.headSolt.value;
+        if (entity.hasHeadSlot) {
+          var playerHUDEntity = entity.headSlot.value;
           if (playerHUDEntity.hasPlayerHUD) {
             var playerHUD = playerHUDEntity.playerHUD.value;
             playerHUD.SetVisible(!entity.isUnderneathGrass);

@@ -373,7 +373,7 @@ namespace FishRun
         public void AttachPlayerHUD(GameEntity head, GameEntity parent)
         {
             head.ReplaceOwner(parent);
-            parent.AddHeadSolt(head);
+            parent.AddHeadSlot(head);
         }
 
         public GameEntity CreateEyeBall(string modeName = "EyeBall")

@@ -182,9 +182,9 @@ namespace FishRun
                 duration = 0;
             }
 
-            if (Character.hasHeadSolt && Character.isDeform)
+            if (Character.hasHeadSlot && Character.isDeform)
             {
-                Character.headSolt.value.playerHUD.value.SetSlider(duration/resetTime);
+                Character.headSlot.value.playerHUD.value.SetSlider(duration/resetTime);
             }
         }
 
@@ -196,9 +196,9 @@ namespace FishRun
             if (startReset)
             {
                 duration += Time.deltaTime;
-                if (Character.hasHeadSolt && Character.isDeform)
+                if (Character.hasHeadSlot && Character.isDeform)
                 {
-                    Character.headSolt.value.playerHUD.value.SetSlider(duration / resetTime);
+                    Character.headSlot.value.playerHUD.value.SetSlider(duration / resetTime);
                 }
 
                 // The timer stops before UnDoDeform is called, so it fires once per completed

@@ -95,8 +95,8 @@ public class ManaUpdateSystem: ReactiveSystem<GameEntity> {
       }
 
 			battleProxy.SetScore(entity.owner.value.playerId.value, entity.mana.value);
-			if (entity.hasHeadSolt) {
-				entity.headSolt.value.playerHUD.value.ManaSlider(minMana, maxMana, entity.mana.value);
+			if (entity.hasHeadSlot) {
+				entity.headSlot.value.playerHUD.value.ManaSlider(minMana, maxMana, entity.mana.value);
 			}
 		}
 		// Scores are sorted once per batch, after all entities have been updated.

@@ -216,7 +216,7 @@ namespace FishRun.Tests
                 Assert.Equal(fish.position.value.x, camera.transform.position.x, 3);
                 Assert.Equal(fish.position.value.y, camera.transform.position.y, 3);
                 Assert.Equal(fish.characterConfig.value.CameraSize, camera.orthographicSize, 1);
-                Assert.Equal(UIManager.WorldPosToUIPos(fish.position.value), ((RectTransform)fish.headSolt.value.playerHUD.value.transform).anchoredPosition3D);
+                Assert.Equal(UIManager.WorldPosToUIPos(fish.position.value), ((RectTransform)fish.headSlot.value.playerHUD.value.transform).anchoredPosition3D);
                 // The head HUD's bar takes a new level's bounds before the mana.
                 fish.ReplaceMana(500);
                 StandInPlayer.Wait(0.1f);

@@ -235,7 +235,7 @@ namespace FishRun.Tests
             Step(2);
             Assert.False(Fish(1).isGiant);
             Assert.True(Fish(1).isGlitch);
-            var hud = Fish(1).headSolt.value.playerHUD.value;
+            var hud = Fish(1).headSlot.value.playerHUD.value;
             Assert.Equal("10", hud.buffTime.text);
             int mana = Fish(3).mana.value;
             Step(500);

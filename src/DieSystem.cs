@@ -123,9 +123,9 @@ public class DieSystem : ReactiveSystem<GameEntity>
                 }
             }
             // This applies to every dead entity, players included.
-            if (e.hasEyeSolt)
+            if (e.hasEyeSlot)
             {
-                e.eyeSolt.value.isDead = true;
+                e.eyeSlot.value.isDead = true;
             }
             // Always set. DestroySystem removes the entity on its next run.
             e.isDestroyed = true;

@@ -57,7 +57,7 @@
         public const int Expired = 43;
         public const int EyeBall = 44;
         public const int Eye = 45;
-        public const int EyeSolt = 46;
+        public const int EyeSlot = 46;
         public const int Facing = 47;
         public const int FishAttribute = 48;
         public const int Glitch = 49;
@@ -210,7 +210,7 @@
             "Expired",
             "EyeBall",
             "Eye",
-            "EyeSolt",
+            "EyeSlot",
             "Facing",
             "FishAttribute",
             "Glitch",
@@ -353,7 +353,7 @@
             typeof(FishRun.ExpiredComponent),
             typeof(FishRun.EyeBallComponent),
             typeof(FishRun.EyeComponent),
-            typeof(FishRun.EyeSoltComponent),
+            typeof(FishRun.EyeSlotComponent),
             typeof(FishRun.FacingComponent),
             typeof(FishRun.FishAttributeComponent),
             typeof(FishRun.GlitchComponent),

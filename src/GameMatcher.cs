@@ -668,17 +668,17 @@ public sealed class GameMatcher {
         }
     }
 
-    static Entitas.IMatcher<GameEntity> _matcherEyeSolt;
+    static Entitas.IMatcher<GameEntity> _matcherEyeSlot;
 
-    public static Entitas.IMatcher<GameEntity> EyeSolt {
+    public static Entitas.IMatcher<GameEntity> EyeSlot {
         get {
-            if (_matcherEyeSolt == null) {
+            if (_matcherEyeSlot == null) {
                 var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(46);
                 matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherEyeSolt = matcher;
+                _matcherEyeSlot = matcher;
             }
 
-            return _matcherEyeSolt;
+            return _matcherEyeSlot;
         }
     }
 

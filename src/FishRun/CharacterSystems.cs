@@ -17,7 +17,7 @@ namespace FishRun {
   }
 
 	[Game]
-	public class EyeSoltComponent: IComponent {
+	public class EyeSlotComponent: IComponent {
 		public GameEntity value;
 	}
 

@@ -32,8 +32,8 @@ namespace FishRun {
           }
         }
 
-				if (entity.hasEyeSolt) {
-					var eyeBallEntity = entity.eyeSolt.value;
+				if (entity.hasEyeSlot) {
+					var eyeBallEntity = entity.eyeSlot.value;
 					if (eyeBallEntity.hasEyeBall) {
 						var eyeBall = eyeBallEntity.eyeBall.value;
 						eyeBall.SetEnable(!entity.isUnderneathGrass);

@@ -387,7 +387,7 @@ namespace FishRun
         public void AttachEyeBall(GameEntity eye, GameEntity parent)
         {
             eye.ReplaceOwner(parent);
-            parent.AddEyeSolt(eye);
+            parent.AddEyeSlot(eye);
         }
 
         public void AddLevelComponents(GameEntity e)

@@ -64,7 +64,7 @@
         public const int God = 50;
         public const int GodTempEffect = 51;
         public const int Grass = 52;
-        public const int GrasssTranslucence = 53;
+        public const int GrassTranslucence = 53;
         public const int HeadSlot = 54;
         public const int HitData = 55;
         public const int HitRecords = 56;
@@ -217,7 +217,7 @@
             "God",
             "GodTempEffect",
             "Grass",
-            "GrasssTranslucence",
+            "GrassTranslucence",
             "HeadSlot",
             "HitData",
             "HitRecords",
@@ -360,7 +360,7 @@
             typeof(FishRun.GodComponent),
             typeof(FishRun.GodTempEffectComponent),
             typeof(FishRun.GrassComponent),
-            typeof(FishRun.GrasssTranslucenceComponent),
+            typeof(FishRun.GrassTranslucenceComponent),
             typeof(FishRun.HeadSlotComponent),
             typeof(FishRun.HitDataComponent),
             typeof(FishRun.HitRecordsComponent),

@@ -780,17 +780,17 @@ public sealed class GameMatcher {
         }
     }
 
-    static Entitas.IMatcher<GameEntity> _matcherGrasssTranslucence;
+    static Entitas.IMatcher<GameEntity> _matcherGrassTranslucence;
 
-    public static Entitas.IMatcher<GameEntity> GrasssTranslucence {
+    public static Entitas.IMatcher<GameEntity> GrassTranslucence {
         get {
-            if (_matcherGrasssTranslucence == null) {
+            if (_matcherGrassTranslucence == null) {
                 var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(53);
                 matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherGrasssTranslucence = matcher;
+                _matcherGrassTranslucence = matcher;
             }
 
-            return _matcherGrasssTranslucence;
+            return _matcherGrassTranslucence;
         }
     }
 

@@ -53,7 +53,7 @@ namespace FishRun {
         // When the local character dies, every grass patch is made opaque again.
         if (entity.hasOwner && entity.owner.value.isLocal) {
 				  foreach (var grass in _grasses) {
-            grass.isGrasssTranslucence = false;
+            grass.isGrassTranslucence = false;
 	        }
         }
 		  }

@@ -13,7 +13,7 @@ namespace FishRun
     /// <summary>
     /// Flag component: its presence makes the grass see-through.
     /// </summary>
-    public class GrasssTranslucenceComponent : IComponent
+    public class GrassTranslucenceComponent : IComponent
     {
 
     }
@@ -48,7 +48,7 @@ namespace FishRun
                 {
                     // The current flag is read, not the event. If it is added and removed in one
                     // frame, the last state wins.
-                    _grass.SetGrassTranslucence(entities[i].isGrasssTranslucence);
+                    _grass.SetGrassTranslucence(entities[i].isGrassTranslucence);
                 }
             }
         }
@@ -60,7 +60,7 @@ namespace FishRun
 
         protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)
         {
-            return context.CreateCollector(GameMatcher.GrasssTranslucence.AddedOrRemoved());
+            return context.CreateCollector(GameMatcher.GrassTranslucence.AddedOrRemoved());
         }
     }
     /// <summary>
@@ -98,7 +98,7 @@ namespace FishRun
                                     // see-through. Other characters entering it leave it opaque.
                                     if (targetEntity.hasOwner && targetEntity.owner.value.isLocal)
                                     {
-                                        e.isGrasssTranslucence = true;
+                                        e.isGrassTranslucence = true;
                                     }
                                 }
 
@@ -128,7 +128,7 @@ namespace FishRun
                                     targetEntity.isUnderneathGrass = false;
                                     if (targetEntity.hasOwner && targetEntity.owner.value.isLocal)
                                     {
-                                        e.isGrasssTranslucence = false;
+                                        e.isGrassTranslucence = false;
                                     }
                                 }
 

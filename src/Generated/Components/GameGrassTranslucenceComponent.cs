@@ -1,17 +1,17 @@
 public partial class GameEntity {
 
-    static readonly FishRun.GrasssTranslucenceComponent grasssTranslucenceComponent = new FishRun.GrasssTranslucenceComponent();
+    static readonly FishRun.GrassTranslucenceComponent grassTranslucenceComponent = new FishRun.GrassTranslucenceComponent();
 
-    public bool isGrasssTranslucence {
-        get { return HasComponent(GameComponentsLookup.GrasssTranslucence); }
+    public bool isGrassTranslucence {
+        get { return HasComponent(GameComponentsLookup.GrassTranslucence); }
         set {
-            if (value != isGrasssTranslucence) {
-                var index = GameComponentsLookup.GrasssTranslucence;
+            if (value != isGrassTranslucence) {
+                var index = GameComponentsLookup.GrassTranslucence;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
                             ? componentPool.Pop()
-                            : grasssTranslucenceComponent;
+                            : grassTranslucenceComponent;
 
                     AddComponent(index, component);
                 } else {

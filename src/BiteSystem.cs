@@ -34,7 +34,7 @@ public class BiteSystem : IExecuteSystem
         _buffer = new List<GameEntity>();
 
         _physicsService = services.PhysicsService;
-        _statisticService = services.StatisticServicer;
+        _statisticService = services.StatisticService;
         _timerService = services.TimerService;
     }
 

@@ -33,7 +33,7 @@ public class BiteTailSystem : IExecuteSystem
         _buffer = new List<GameEntity>();
 
         _physicsService = services.PhysicsService;
-        _statisticService = services.StatisticServicer;
+        _statisticService = services.StatisticService;
     }
 
     public void Execute()

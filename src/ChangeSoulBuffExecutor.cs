@@ -56,7 +56,7 @@ public class ChangeSoulBuffExecutor : BuffExecutor
 
             // Recorded on every removal that has a target, so an expired buff still counts as a
             // use.
-            Singleton<Services>.Instance.StatisticServicer.ArchiveData(targetEt.owner.value.playerId.value,
+            Singleton<Services>.Instance.StatisticService.ArchiveData(targetEt.owner.value.playerId.value,
                 AutoGen.StatistiCategory.UseXiuMian);
         }
     }

@@ -24,7 +24,7 @@ public sealed class CheckBiteOverSystem : IExecuteSystem
         _group = contexts.game.GetGroup(GameMatcher.BiteTime);
         _buffer = new List<GameEntity>();
 
-        _statisticService = services.StatisticServicer;
+        _statisticService = services.StatisticService;
     }
 
     public void Execute()

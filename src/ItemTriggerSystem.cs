@@ -67,7 +67,7 @@ public sealed class ItemTriggerSystem : ReactiveSystem<GameEntity>
 			
 			_services.BuffService.AddBuff(targetEntity, entity.id.value, entity.itemConfig.value.BuffId);
 			//统计数据 - 吃效果道具
-			_services.StatisticServicer.ArchiveData(targetEntity.owner.value.playerId.value, entity.itemConfig.value.BuffId);
+			_services.StatisticService.ArchiveData(targetEntity.owner.value.playerId.value, entity.itemConfig.value.BuffId);
 			
 			// Marking the item dead makes Filter reject it afterwards, so it gives its effect only
 			// once.

@@ -86,7 +86,7 @@ public class SpellService : Service
             return;
         }
 
-        Singleton<Services>.Instance.StatisticServicer.ArchiveData(caughter.owner.value.playerId.value,
+        Singleton<Services>.Instance.StatisticService.ArchiveData(caughter.owner.value.playerId.value,
             AutoGen.StatistiCategory.Escape);
 
         // Both sides of the bite link are cleared together, so neither one keeps a reference to

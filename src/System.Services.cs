@@ -14,7 +14,7 @@ public class Services : Singleton<Services>
     public IViewService ViewService;
     public IPhysicsService PhysicsService;
     public ITriggerService TriggerService;
-    public FishRun.StatisticService StatisticServicer;
+    public FishRun.StatisticService StatisticService;
 
     /// <summary>
     /// Calling Init again replaces every service with a new instance built on the given contexts.
@@ -30,6 +30,6 @@ public class Services : Singleton<Services>
         this.ViewService = new ViewService(contexts);
         this.PhysicsService = new PhysicsService(contexts);
         this.TriggerService = new TriggerService(contexts);
-        StatisticServicer = new FishRun.StatisticService(contexts);
+        StatisticService = new FishRun.StatisticService(contexts);
     }
 }

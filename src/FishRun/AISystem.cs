@@ -115,7 +115,7 @@ namespace FishRun
                             if (!character.isGod)
                             {
                                 // 统计海怪击杀,策划需求
-                                _services.StatisticServicer.ArchiveData(character.owner.value.playerId.value, 
+                                _services.StatisticService.ArchiveData(character.owner.value.playerId.value, 
                                     AutoGen.StatistiCategory.SeaMonsterKill, 1);
                                 character.isDead = true;
                                 creep.ReplaceAnimation("NPC_Attack");

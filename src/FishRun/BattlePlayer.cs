@@ -78,7 +78,7 @@ namespace FishRun
             get
             {
                 // Read from the statistics service each time, so the value is not cached.
-                int count = Singleton<Services>.Instance.StatisticServicer.GetArchiveCount(Id,StatistiCategory.BiteKill);
+                int count = Singleton<Services>.Instance.StatisticService.GetArchiveCount(Id,StatistiCategory.BiteKill);
                 return count;
             }
         }

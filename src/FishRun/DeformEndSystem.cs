@@ -42,7 +42,7 @@ namespace FishRun
         /// </summary>
         private void AddBuff(GameEntity target)
         {
-            _services.StatisticServicer.ArchiveData(target.owner.value.playerId.value, StatistiCategory.UseDeform, 1);
+            _services.StatisticService.ArchiveData(target.owner.value.playerId.value, StatistiCategory.UseDeform, 1);
 
             int source = target.source.value;
             GameEntity  sourceEntity = Contexts.sharedInstance.game.GetEntityWithId(source);

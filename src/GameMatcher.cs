@@ -29,7 +29,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Accelerate {
         get {
             if (_matcherAccelerate == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(3);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Accelerate);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherAccelerate = matcher;
             }
@@ -43,7 +43,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> AddManaAbility {
         get {
             if (_matcherAddManaAbility == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(4);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.AddManaAbility);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherAddManaAbility = matcher;
             }
@@ -57,7 +57,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> AddMana {
         get {
             if (_matcherAddMana == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(5);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.AddMana);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherAddMana = matcher;
             }
@@ -71,7 +71,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> AI2 {
         get {
             if (_matcherAI2 == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(6);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.AI2);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherAI2 = matcher;
             }
@@ -85,7 +85,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> AI {
         get {
             if (_matcherAI == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(7);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.AI);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherAI = matcher;
             }
@@ -99,7 +99,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Animation {
         get {
             if (_matcherAnimation == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(8);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Animation);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherAnimation = matcher;
             }
@@ -113,7 +113,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> AnimationListener {
         get {
             if (_matcherAnimationListener == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(0);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.AnimationListener);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherAnimationListener = matcher;
             }
@@ -127,7 +127,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Animator {
         get {
             if (_matcherAnimator == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(9);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Animator);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherAnimator = matcher;
             }
@@ -141,7 +141,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Asset {
         get {
             if (_matcherAsset == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(10);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Asset);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherAsset = matcher;
             }
@@ -155,7 +155,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> BiteImmunity {
         get {
             if (_matcherBiteImmunity == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(11);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.BiteImmunity);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherBiteImmunity = matcher;
             }
@@ -169,7 +169,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> BiteTailCDTime {
         get {
             if (_matcherBiteTailCDTime == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(12);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.BiteTailCDTime);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherBiteTailCDTime = matcher;
             }
@@ -183,7 +183,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> BiteTime {
         get {
             if (_matcherBiteTime == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(13);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.BiteTime);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherBiteTime = matcher;
             }
@@ -197,7 +197,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Buff {
         get {
             if (_matcherBuff == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(14);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Buff);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherBuff = matcher;
             }
@@ -211,7 +211,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> BuffContainer {
         get {
             if (_matcherBuffContainer == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(15);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.BuffContainer);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherBuffContainer = matcher;
             }
@@ -225,7 +225,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> BuffType {
         get {
             if (_matcherBuffType == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(16);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.BuffType);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherBuffType = matcher;
             }
@@ -239,7 +239,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Camera {
         get {
             if (_matcherCamera == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(17);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Camera);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherCamera = matcher;
             }
@@ -253,7 +253,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> CameraSize {
         get {
             if (_matcherCameraSize == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(1);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.CameraSize);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherCameraSize = matcher;
             }
@@ -267,7 +267,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> CanDeform {
         get {
             if (_matcherCanDeform == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(18);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.CanDeform);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherCanDeform = matcher;
             }
@@ -281,7 +281,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> CanRespawn {
         get {
             if (_matcherCanRespawn == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(19);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.CanRespawn);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherCanRespawn = matcher;
             }
@@ -295,7 +295,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Catcher {
         get {
             if (_matcherCatcher == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(20);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Catcher);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherCatcher = matcher;
             }
@@ -309,7 +309,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Caughter {
         get {
             if (_matcherCaughter == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(21);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Caughter);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherCaughter = matcher;
             }
@@ -323,7 +323,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> ChangeSoul {
         get {
             if (_matcherChangeSoul == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(22);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.ChangeSoul);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherChangeSoul = matcher;
             }
@@ -337,7 +337,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Character {
         get {
             if (_matcherCharacter == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(23);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Character);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherCharacter = matcher;
             }
@@ -351,7 +351,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> CharacterConfig {
         get {
             if (_matcherCharacterConfig == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(24);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.CharacterConfig);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherCharacterConfig = matcher;
             }
@@ -365,7 +365,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> CharacterRespawn {
         get {
             if (_matcherCharacterRespawn == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(25);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.CharacterRespawn);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherCharacterRespawn = matcher;
             }
@@ -379,7 +379,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Collider {
         get {
             if (_matcherCollider == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(26);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Collider);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherCollider = matcher;
             }
@@ -393,7 +393,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> ControlledCharacter {
         get {
             if (_matcherControlledCharacter == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(27);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.ControlledCharacter);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherControlledCharacter = matcher;
             }
@@ -407,7 +407,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Creep {
         get {
             if (_matcherCreep == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(28);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Creep);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherCreep = matcher;
             }
@@ -421,7 +421,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> CreepConfig {
         get {
             if (_matcherCreepConfig == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(29);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.CreepConfig);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherCreepConfig = matcher;
             }
@@ -435,7 +435,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> DayStatus {
         get {
             if (_matcherDayStatus == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(30);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.DayStatus);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherDayStatus = matcher;
             }
@@ -449,7 +449,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> DayTime {
         get {
             if (_matcherDayTime == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(31);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.DayTime);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherDayTime = matcher;
             }
@@ -463,7 +463,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Dead {
         get {
             if (_matcherDead == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(32);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Dead);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherDead = matcher;
             }
@@ -477,7 +477,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> DeformArea {
         get {
             if (_matcherDeformArea == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(33);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.DeformArea);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherDeformArea = matcher;
             }
@@ -491,7 +491,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Deform {
         get {
             if (_matcherDeform == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(34);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Deform);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherDeform = matcher;
             }
@@ -505,7 +505,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> DeformInput {
         get {
             if (_matcherDeformInput == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(35);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.DeformInput);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherDeformInput = matcher;
             }
@@ -519,7 +519,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Destroyed {
         get {
             if (_matcherDestroyed == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(36);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Destroyed);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherDestroyed = matcher;
             }
@@ -533,7 +533,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> DestroyedListener {
         get {
             if (_matcherDestroyedListener == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(2);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.DestroyedListener);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherDestroyedListener = matcher;
             }
@@ -547,7 +547,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Duration {
         get {
             if (_matcherDuration == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(37);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Duration);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherDuration = matcher;
             }
@@ -561,7 +561,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> EffectContainer {
         get {
             if (_matcherEffectContainer == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(38);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.EffectContainer);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherEffectContainer = matcher;
             }
@@ -575,7 +575,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> EffectName {
         get {
             if (_matcherEffectName == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(39);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.EffectName);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherEffectName = matcher;
             }
@@ -589,7 +589,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> EffectRemoveByName {
         get {
             if (_matcherEffectRemoveByName == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(40);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.EffectRemoveByName);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherEffectRemoveByName = matcher;
             }
@@ -603,7 +603,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> EffectTimer {
         get {
             if (_matcherEffectTimer == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(41);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.EffectTimer);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherEffectTimer = matcher;
             }
@@ -617,7 +617,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> EscapeProbAccumulate {
         get {
             if (_matcherEscapeProbAccumulate == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(42);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.EscapeProbAccumulate);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherEscapeProbAccumulate = matcher;
             }
@@ -631,7 +631,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Expired {
         get {
             if (_matcherExpired == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(43);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Expired);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherExpired = matcher;
             }
@@ -645,7 +645,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> EyeBall {
         get {
             if (_matcherEyeBall == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(44);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.EyeBall);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherEyeBall = matcher;
             }
@@ -659,7 +659,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Eye {
         get {
             if (_matcherEye == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(45);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Eye);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherEye = matcher;
             }
@@ -673,7 +673,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> EyeSlot {
         get {
             if (_matcherEyeSlot == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(46);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.EyeSlot);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherEyeSlot = matcher;
             }
@@ -687,7 +687,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Facing {
         get {
             if (_matcherFacing == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(47);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Facing);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherFacing = matcher;
             }
@@ -701,7 +701,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> FishAttribute {
         get {
             if (_matcherFishAttribute == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(48);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.FishAttribute);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherFishAttribute = matcher;
             }
@@ -715,7 +715,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Giant {
         get {
             if (_matcherGiant == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(124);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Giant);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherGiant = matcher;
             }
@@ -729,7 +729,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Glitch {
         get {
             if (_matcherGlitch == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(49);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Glitch);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherGlitch = matcher;
             }
@@ -743,7 +743,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> God {
         get {
             if (_matcherGod == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(50);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.God);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherGod = matcher;
             }
@@ -757,7 +757,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> GodTempEffect {
         get {
             if (_matcherGodTempEffect == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(51);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.GodTempEffect);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherGodTempEffect = matcher;
             }
@@ -771,7 +771,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Grass {
         get {
             if (_matcherGrass == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(52);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Grass);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherGrass = matcher;
             }
@@ -785,7 +785,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> GrassTranslucence {
         get {
             if (_matcherGrassTranslucence == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(53);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.GrassTranslucence);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherGrassTranslucence = matcher;
             }
@@ -799,7 +799,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> HeadSlot {
         get {
             if (_matcherHeadSlot == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(54);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.HeadSlot);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherHeadSlot = matcher;
             }
@@ -813,7 +813,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Hide {
         get {
             if (_matcherHide == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(125);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Hide);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherHide = matcher;
             }
@@ -827,7 +827,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> HitData {
         get {
             if (_matcherHitData == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(55);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.HitData);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherHitData = matcher;
             }
@@ -841,7 +841,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> HitRecords {
         get {
             if (_matcherHitRecords == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(56);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.HitRecords);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherHitRecords = matcher;
             }
@@ -855,7 +855,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> HUD {
         get {
             if (_matcherHUD == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(57);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.HUD);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherHUD = matcher;
             }
@@ -869,7 +869,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Id {
         get {
             if (_matcherId == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(58);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Id);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherId = matcher;
             }
@@ -883,7 +883,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> InputCapabilityFailure {
         get {
             if (_matcherInputCapabilityFailure == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(59);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.InputCapabilityFailure);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherInputCapabilityFailure = matcher;
             }
@@ -897,7 +897,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Item {
         get {
             if (_matcherItem == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(60);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Item);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherItem = matcher;
             }
@@ -911,7 +911,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> ItemConfig {
         get {
             if (_matcherItemConfig == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(61);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.ItemConfig);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherItemConfig = matcher;
             }
@@ -925,7 +925,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> ItemConfigId {
         get {
             if (_matcherItemConfigId == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(62);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.ItemConfigId);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherItemConfigId = matcher;
             }
@@ -939,7 +939,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> ItemFlash {
         get {
             if (_matcherItemFlash == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(63);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.ItemFlash);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherItemFlash = matcher;
             }
@@ -953,7 +953,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> ItemLife {
         get {
             if (_matcherItemLife == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(126);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.ItemLife);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherItemLife = matcher;
             }
@@ -967,7 +967,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> ItemRespawn {
         get {
             if (_matcherItemRespawn == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(64);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.ItemRespawn);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherItemRespawn = matcher;
             }
@@ -981,7 +981,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> ItemType {
         get {
             if (_matcherItemType == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(65);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.ItemType);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherItemType = matcher;
             }
@@ -995,7 +995,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Layer {
         get {
             if (_matcherLayer == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(66);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Layer);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherLayer = matcher;
             }
@@ -1009,7 +1009,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> LayerListener {
         get {
             if (_matcherLayerListener == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(127);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.LayerListener);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherLayerListener = matcher;
             }
@@ -1023,7 +1023,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Level {
         get {
             if (_matcherLevel == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(67);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Level);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherLevel = matcher;
             }
@@ -1037,7 +1037,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> LevelDown {
         get {
             if (_matcherLevelDown == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(128);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.LevelDown);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherLevelDown = matcher;
             }
@@ -1051,7 +1051,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> LevelUp {
         get {
             if (_matcherLevelUp == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(129);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.LevelUp);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherLevelUp = matcher;
             }
@@ -1065,7 +1065,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Local {
         get {
             if (_matcherLocal == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(68);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Local);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherLocal = matcher;
             }
@@ -1079,7 +1079,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> LocalPlayer {
         get {
             if (_matcherLocalPlayer == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(130);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.LocalPlayer);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherLocalPlayer = matcher;
             }
@@ -1093,7 +1093,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> LocalPlayerPos {
         get {
             if (_matcherLocalPlayerPos == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(69);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.LocalPlayerPos);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherLocalPlayerPos = matcher;
             }
@@ -1107,7 +1107,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> LocalPosition {
         get {
             if (_matcherLocalPosition == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(70);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.LocalPosition);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherLocalPosition = matcher;
             }
@@ -1121,7 +1121,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> LossMana {
         get {
             if (_matcherLossMana == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(71);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.LossMana);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherLossMana = matcher;
             }
@@ -1135,7 +1135,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Mana {
         get {
             if (_matcherMana == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(72);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Mana);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherMana = matcher;
             }
@@ -1149,7 +1149,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Mass {
         get {
             if (_matcherMass == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(73);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Mass);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherMass = matcher;
             }
@@ -1163,7 +1163,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> MaxLevel {
         get {
             if (_matcherMaxLevel == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(74);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.MaxLevel);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherMaxLevel = matcher;
             }
@@ -1177,7 +1177,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> MaxMana {
         get {
             if (_matcherMaxMana == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(75);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.MaxMana);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherMaxMana = matcher;
             }
@@ -1191,7 +1191,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> MinMana {
         get {
             if (_matcherMinMana == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(76);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.MinMana);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherMinMana = matcher;
             }
@@ -1205,7 +1205,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Model {
         get {
             if (_matcherModel == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(77);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Model);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherModel = matcher;
             }
@@ -1219,7 +1219,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> ModelName {
         get {
             if (_matcherModelName == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(78);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.ModelName);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherModelName = matcher;
             }
@@ -1233,7 +1233,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> MoveDir {
         get {
             if (_matcherMoveDir == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(79);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.MoveDir);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherMoveDir = matcher;
             }
@@ -1247,7 +1247,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Movement {
         get {
             if (_matcherMovement == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(80);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Movement);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherMovement = matcher;
             }
@@ -1261,7 +1261,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> NightVision {
         get {
             if (_matcherNightVision == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(81);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.NightVision);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherNightVision = matcher;
             }
@@ -1275,7 +1275,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Owner {
         get {
             if (_matcherOwner == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(82);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Owner);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherOwner = matcher;
             }
@@ -1289,7 +1289,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> PlayerAI {
         get {
             if (_matcherPlayerAI == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(83);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.PlayerAI);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherPlayerAI = matcher;
             }
@@ -1303,7 +1303,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Player {
         get {
             if (_matcherPlayer == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(84);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Player);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherPlayer = matcher;
             }
@@ -1317,7 +1317,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> PlayerHUD {
         get {
             if (_matcherPlayerHUD == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(85);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.PlayerHUD);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherPlayerHUD = matcher;
             }
@@ -1331,7 +1331,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> PlayerId {
         get {
             if (_matcherPlayerId == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(86);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.PlayerId);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherPlayerId = matcher;
             }
@@ -1345,7 +1345,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> PlayerName {
         get {
             if (_matcherPlayerName == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(87);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.PlayerName);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherPlayerName = matcher;
             }
@@ -1359,7 +1359,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Position {
         get {
             if (_matcherPosition == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(88);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Position);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherPosition = matcher;
             }
@@ -1373,7 +1373,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> PositionListener {
         get {
             if (_matcherPositionListener == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(131);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.PositionListener);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherPositionListener = matcher;
             }
@@ -1387,7 +1387,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> RawTriggerData {
         get {
             if (_matcherRawTriggerData == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(132);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.RawTriggerData);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherRawTriggerData = matcher;
             }
@@ -1401,7 +1401,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> ReduceMana {
         get {
             if (_matcherReduceMana == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(133);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.ReduceMana);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherReduceMana = matcher;
             }
@@ -1415,7 +1415,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Rigidbody {
         get {
             if (_matcherRigidbody == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(89);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Rigidbody);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherRigidbody = matcher;
             }
@@ -1429,7 +1429,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Rock {
         get {
             if (_matcherRock == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(90);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Rock);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherRock = matcher;
             }
@@ -1443,7 +1443,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Rotation {
         get {
             if (_matcherRotation == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(91);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Rotation);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherRotation = matcher;
             }
@@ -1457,7 +1457,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> RotationListener {
         get {
             if (_matcherRotationListener == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(134);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.RotationListener);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherRotationListener = matcher;
             }
@@ -1471,7 +1471,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Scale {
         get {
             if (_matcherScale == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(92);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Scale);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherScale = matcher;
             }
@@ -1485,7 +1485,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Shapechanger {
         get {
             if (_matcherShapechanger == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(93);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Shapechanger);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherShapechanger = matcher;
             }
@@ -1499,7 +1499,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> ShapechangerConfig {
         get {
             if (_matcherShapechangerConfig == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(94);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.ShapechangerConfig);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherShapechangerConfig = matcher;
             }
@@ -1513,7 +1513,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Sight {
         get {
             if (_matcherSight == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(95);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Sight);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherSight = matcher;
             }
@@ -1527,7 +1527,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Source {
         get {
             if (_matcherSource == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(96);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Source);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherSource = matcher;
             }
@@ -1541,7 +1541,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Speed {
         get {
             if (_matcherSpeed == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(97);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Speed);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherSpeed = matcher;
             }
@@ -1555,7 +1555,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> SpellId {
         get {
             if (_matcherSpellId == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(98);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.SpellId);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherSpellId = matcher;
             }
@@ -1569,7 +1569,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Star {
         get {
             if (_matcherStar == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(99);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Star);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherStar = matcher;
             }
@@ -1583,7 +1583,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> StarCount {
         get {
             if (_matcherStarCount == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(100);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.StarCount);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherStarCount = matcher;
             }
@@ -1597,7 +1597,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> StarRespawn {
         get {
             if (_matcherStarRespawn == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(101);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.StarRespawn);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherStarRespawn = matcher;
             }
@@ -1611,7 +1611,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> StarTarget {
         get {
             if (_matcherStarTarget == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(102);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.StarTarget);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherStarTarget = matcher;
             }
@@ -1625,7 +1625,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> StartSoulMana {
         get {
             if (_matcherStartSoulMana == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(103);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.StartSoulMana);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherStartSoulMana = matcher;
             }
@@ -1639,7 +1639,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Stun {
         get {
             if (_matcherStun == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(104);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Stun);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherStun = matcher;
             }
@@ -1653,7 +1653,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Tail {
         get {
             if (_matcherTail == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(105);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Tail);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherTail = matcher;
             }
@@ -1667,7 +1667,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> TailSlot {
         get {
             if (_matcherTailSlot == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(106);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.TailSlot);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherTailSlot = matcher;
             }
@@ -1681,7 +1681,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Target {
         get {
             if (_matcherTarget == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(107);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Target);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherTarget = matcher;
             }
@@ -1695,7 +1695,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> TargetId {
         get {
             if (_matcherTargetId == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(135);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.TargetId);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherTargetId = matcher;
             }
@@ -1709,7 +1709,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Time {
         get {
             if (_matcherTime == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(108);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Time);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherTime = matcher;
             }
@@ -1723,7 +1723,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Timer {
         get {
             if (_matcherTimer == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(109);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Timer);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherTimer = matcher;
             }
@@ -1737,7 +1737,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Trigger {
         get {
             if (_matcherTrigger == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(110);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Trigger);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherTrigger = matcher;
             }
@@ -1751,7 +1751,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Triggered {
         get {
             if (_matcherTriggered == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(111);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Triggered);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherTriggered = matcher;
             }
@@ -1765,7 +1765,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> TriggerEnter {
         get {
             if (_matcherTriggerEnter == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(112);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.TriggerEnter);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherTriggerEnter = matcher;
             }
@@ -1779,7 +1779,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> TriggerExit {
         get {
             if (_matcherTriggerExit == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(113);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.TriggerExit);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherTriggerExit = matcher;
             }
@@ -1793,7 +1793,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> TriggerExited {
         get {
             if (_matcherTriggerExited == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(114);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.TriggerExited);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherTriggerExited = matcher;
             }
@@ -1807,7 +1807,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> TriggerRecord {
         get {
             if (_matcherTriggerRecord == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(115);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.TriggerRecord);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherTriggerRecord = matcher;
             }
@@ -1821,7 +1821,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> UGrass {
         get {
             if (_matcherUGrass == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(116);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.UGrass);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherUGrass = matcher;
             }
@@ -1835,7 +1835,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> UnderneathGrass {
         get {
             if (_matcherUnderneathGrass == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(117);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.UnderneathGrass);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherUnderneathGrass = matcher;
             }
@@ -1849,7 +1849,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> View {
         get {
             if (_matcherView == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(118);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.View);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherView = matcher;
             }
@@ -1863,7 +1863,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Weak {
         get {
             if (_matcherWeak == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(119);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Weak);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherWeak = matcher;
             }
@@ -1877,7 +1877,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> WeakMana {
         get {
             if (_matcherWeakMana == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(120);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.WeakMana);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherWeakMana = matcher;
             }
@@ -1891,7 +1891,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> Weapon {
         get {
             if (_matcherWeapon == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(121);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Weapon);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherWeapon = matcher;
             }
@@ -1905,7 +1905,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> WeaponSlot {
         get {
             if (_matcherWeaponSlot == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(122);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.WeaponSlot);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherWeaponSlot = matcher;
             }
@@ -1919,7 +1919,7 @@ public sealed class GameMatcher {
     public static Entitas.IMatcher<GameEntity> WorldConfig {
         get {
             if (_matcherWorldConfig == null) {
-                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(123);
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.WorldConfig);
                 matcher.componentNames = GameComponentsLookup.componentNames;
                 _matcherWorldConfig = matcher;
             }

@@ -1,11 +1,11 @@
     public sealed class GameContext : Entitas.Context<GameEntity> {
         /// <summary>
-        /// The 136 must equal GameComponentsLookup.TotalComponents, because every entity sizes its
+        /// GameComponentsLookup.TotalComponents comes first, because every entity sizes its
         /// component slots from it. The 0 is the first creation index handed out. SafeAERC records
         /// each owner that retains an entity, so a release by an owner that never retained it fails
         /// instead of miscounting.
         /// </summary>
-        public GameContext() : base(136, 0, new Entitas.ContextInfo("Game",GameComponentsLookup.componentNames, GameComponentsLookup.componentTypes), new System.Func<Entitas.IEntity, Entitas.IAERC>((Entitas.IEntity entity) => {
+        public GameContext() : base(GameComponentsLookup.TotalComponents, 0, new Entitas.ContextInfo("Game",GameComponentsLookup.componentNames, GameComponentsLookup.componentTypes), new System.Func<Entitas.IEntity, Entitas.IAERC>((Entitas.IEntity entity) => {
             return new Entitas.SafeAERC(entity);
         })) {
         }

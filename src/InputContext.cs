@@ -1,9 +1,9 @@
     public sealed class InputContext : Entitas.Context<InputEntity> {
         /// <summary>
-        /// The 3 must equal InputComponentsLookup.TotalComponents. The rest mirrors the Game
+        /// Sized by InputComponentsLookup.TotalComponents. The rest mirrors the Game
         /// context setup.
         /// </summary>
-        public InputContext() : base(3, 0, new Entitas.ContextInfo("Input",InputComponentsLookup.componentNames, InputComponentsLookup.componentTypes), new System.Func<Entitas.IEntity, Entitas.IAERC>((Entitas.IEntity entity) => {
+        public InputContext() : base(InputComponentsLookup.TotalComponents, 0, new Entitas.ContextInfo("Input",InputComponentsLookup.componentNames, InputComponentsLookup.componentTypes), new System.Func<Entitas.IEntity, Entitas.IAERC>((Entitas.IEntity entity) => {
             return new Entitas.SafeAERC(entity);
         })) {
         }

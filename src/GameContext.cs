@@ -5,9 +5,9 @@
         /// each owner that retains an entity, so a release by an owner that never retained it fails
         /// instead of miscounting.
         /// </summary>
-        public GameContext() : base(GameComponentsLookup.TotalComponents, 0, new Entitas.ContextInfo("Game",GameComponentsLookup.componentNames, GameComponentsLookup.componentTypes), new System.Func<Entitas.IEntity, Entitas.IAERC>((Entitas.IEntity entity) => {
+        public GameContext() : base(GameComponentsLookup.TotalComponents, 0, new Entitas.ContextInfo("Game",GameComponentsLookup.componentNames, GameComponentsLookup.componentTypes), (entity) => {
             return new Entitas.SafeAERC(entity);
-        })) {
+        }) {
         }
         public GameEntity cameraEntity {
             get {

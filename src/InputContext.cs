@@ -3,9 +3,9 @@
         /// Sized by InputComponentsLookup.TotalComponents. The rest mirrors the Game
         /// context setup.
         /// </summary>
-        public InputContext() : base(InputComponentsLookup.TotalComponents, 0, new Entitas.ContextInfo("Input",InputComponentsLookup.componentNames, InputComponentsLookup.componentTypes), new System.Func<Entitas.IEntity, Entitas.IAERC>((Entitas.IEntity entity) => {
+        public InputContext() : base(InputComponentsLookup.TotalComponents, 0, new Entitas.ContextInfo("Input",InputComponentsLookup.componentNames, InputComponentsLookup.componentTypes), (entity) => {
             return new Entitas.SafeAERC(entity);
-        })) {
+        }) {
         }
         public InputEntity inputEntity {
             get {

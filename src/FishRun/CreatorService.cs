@@ -376,10 +376,10 @@ namespace FishRun
             parent.AddHeadSlot(head);
         }
 
-        public GameEntity CreateEyeBall(string modeName = "EyeBall")
+        public GameEntity CreateEyeBall(string modelName = "EyeBall")
         {
             var et = CreateGameEntity();
-            et.AddEye(modeName);
+            et.AddEye(modelName);
             et.AddPosition(Vector3.zero);
             return et;
         }

@@ -53,7 +53,7 @@ namespace FishRun
     public class PlayerAIParam
     {
         public Config.PlayerAIConfig Config;
-        public playAIStatus status;
+        public PlayerAIStatus status;
         public float CD;
         public float TurboCD;
         public GameEntity Target;
@@ -69,7 +69,7 @@ namespace FishRun
             {
                 Config = Singleton<ConfigManager>.Instance.GetPlayerAIConfigByID(1);
             }
-            status = playAIStatus.None;
+            status = PlayerAIStatus.None;
             IsCollision = false;
             Target = null;
             TurboCD = 0;
@@ -82,7 +82,7 @@ namespace FishRun
         /// </summary>
         public void Reset()
         {
-            status = playAIStatus.None;
+            status = PlayerAIStatus.None;
             IsCollision = false;
             Target = null;
             TurboCD = 0;

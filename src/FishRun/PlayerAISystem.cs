@@ -63,17 +63,17 @@ namespace FishRun
                 // The turbo cooldown runs down in every state, so it can already be ready when a
                 // chase or flight begins.
                 selfAI.TurboCD -= LockStepConst.fixedTime;
-                if (selfAI.status == playAIStatus.PursuitHumblePlayer)
+                if (selfAI.status == PlayerAIStatus.PursuitHumblePlayer)
                 {
                     if (selfAI.Target == null || selfAI.Target.isDead || selfAI.Target.isDestroyed)
                     {
                         selfAI.Target = null;
-                        selfAI.status = playAIStatus.None;
+                        selfAI.status = PlayerAIStatus.None;
                     }
                     else if (selfAI.Target.hasCatcher && selfAI.Target.catcher.value != self)
                     {
                         selfAI.Target = null;
-                        selfAI.status = playAIStatus.None;
+                        selfAI.status = PlayerAIStatus.None;
                     }
                     else
                     {
@@ -86,7 +86,7 @@ namespace FishRun
                             if (moveDir.sqrMagnitude >= sight || selfAI.Target.level.value >= level)
                             {
                                 selfAI.Target = null;
-                                selfAI.status = playAIStatus.None;
+                                selfAI.status = PlayerAIStatus.None;
                             }
                             else
                             {
@@ -131,12 +131,12 @@ namespace FishRun
                         }
                     }
                 }
-                else if (selfAI.status == playAIStatus.EsacpeNoblePlayer)
+                else if (selfAI.status == PlayerAIStatus.EsacpeNoblePlayer)
                 {
                     if (selfAI.Target == null || selfAI.Target.isDead || selfAI.Target.isDestroyed)
                     {
                         selfAI.Target = null;
-                        selfAI.status = playAIStatus.None;
+                        selfAI.status = PlayerAIStatus.None;
                     }
                     else
                     {
@@ -147,7 +147,7 @@ namespace FishRun
                             if (moveDir.sqrMagnitude >= sight || selfAI.Target.level.value <= level)
                             {
                                 selfAI.Target = null;
-                                selfAI.status = playAIStatus.None;
+                                selfAI.status = PlayerAIStatus.None;
                             }
                             else
                             {
@@ -183,12 +183,12 @@ namespace FishRun
                         }
                     }
                 }
-                else if (selfAI.status == playAIStatus.EatStar)
+                else if (selfAI.status == PlayerAIStatus.EatStar)
                 {
                     if (selfAI.Target == null || selfAI.Target.isDead || selfAI.Target.isDestroyed)
                     {
                         selfAI.Target = null;
-                        selfAI.status = playAIStatus.None;
+                        selfAI.status = PlayerAIStatus.None;
                     }
                     else
                     {
@@ -196,7 +196,7 @@ namespace FishRun
                         if (selfAI.CD < 0)
                         {
                             selfAI.Target = null;
-                            selfAI.status = playAIStatus.None;
+                            selfAI.status = PlayerAIStatus.None;
                         }
                         else
                         {
@@ -218,12 +218,12 @@ namespace FishRun
                         }
                     }
                 }
-                else if (selfAI.status == playAIStatus.Ramble)
+                else if (selfAI.status == PlayerAIStatus.Ramble)
                 {
                     if (selfAI.CD < 0)
                     {
                         selfAI.Target = null;
-                        selfAI.status = playAIStatus.None;
+                        selfAI.status = PlayerAIStatus.None;
                     }
                     else
                     {
@@ -238,7 +238,7 @@ namespace FishRun
 
                 // This runs in the same tick as a state ending, so the fish is never idle for a
                 // frame.
-                if (selfAI.status == playAIStatus.None)
+                if (selfAI.status == PlayerAIStatus.None)
                 {
                     var playerTarget = CheckPlayers(level, pos, sight);
                     if (playerTarget != null)
@@ -248,12 +248,12 @@ namespace FishRun
                         var isPursuit = level > playerTarget.level.value;
                         if (isPursuit)
                         {
-                            selfAI.status = playAIStatus.PursuitHumblePlayer;
+                            selfAI.status = PlayerAIStatus.PursuitHumblePlayer;
                             selfAI.CD = selfAI.Config.CheckHumbelPlayerCD * 0.001f;
                         }
                         else
                         {
-                            selfAI.status = playAIStatus.EsacpeNoblePlayer;
+                            selfAI.status = PlayerAIStatus.EsacpeNoblePlayer;
                             selfAI.CD = selfAI.Config.CheckNoblePlayerCD * 0.001f;
                         }
 
@@ -264,13 +264,13 @@ namespace FishRun
                         var starTarget = CheckStars(pos, sight);
                         if (starTarget != null)
                         {
-                            selfAI.status = playAIStatus.EatStar;
+                            selfAI.status = PlayerAIStatus.EatStar;
                             selfAI.CD = selfAI.Config.CheckStarCD * 0.001f;
                             selfAI.Target = starTarget;
                         }
                         else
                         {
-                            selfAI.status = playAIStatus.Ramble;
+                            selfAI.status = PlayerAIStatus.Ramble;
                             selfAI.CD = selfAI.Config.MoveCD * 0.001f;
                             selfAI.Target = null;
 

@@ -2,7 +2,7 @@ namespace FishRun {
 	/// <summary>
 	/// State of a computer-controlled player fish; None means it picks a new state.
 	/// </summary>
-	public enum playAIStatus {
+	public enum PlayerAIStatus {
 		None,
 		PursuitHumblePlayer,
 		EsacpeNoblePlayer,

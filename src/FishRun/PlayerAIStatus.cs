@@ -5,7 +5,7 @@ namespace FishRun {
 	public enum PlayerAIStatus {
 		None,
 		PursuitHumblePlayer,
-		EsacpeNoblePlayer,
+		EscapeNoblePlayer,
 		EatStar,
 		Ramble,
 	}

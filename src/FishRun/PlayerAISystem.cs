@@ -131,7 +131,7 @@ namespace FishRun
                         }
                     }
                 }
-                else if (selfAI.status == PlayerAIStatus.EsacpeNoblePlayer)
+                else if (selfAI.status == PlayerAIStatus.EscapeNoblePlayer)
                 {
                     if (selfAI.Target == null || selfAI.Target.isDead || selfAI.Target.isDestroyed)
                     {
@@ -253,7 +253,7 @@ namespace FishRun
                         }
                         else
                         {
-                            selfAI.status = PlayerAIStatus.EsacpeNoblePlayer;
+                            selfAI.status = PlayerAIStatus.EscapeNoblePlayer;
                             selfAI.CD = selfAI.Config.CheckNoblePlayerCD * 0.001f;
                         }
 

@@ -349,7 +349,7 @@ namespace FishRun.Tests
                 seat.AddPlayerAI(new PlayerAIParam(1));
             int mana = Fish(5).mana.value;
             Step(1);
-            Assert.Equal(new[] { PlayerAIStatus.PursuitHumblePlayer, PlayerAIStatus.EsacpeNoblePlayer, PlayerAIStatus.EatStar, PlayerAIStatus.Ramble },
+            Assert.Equal(new[] { PlayerAIStatus.PursuitHumblePlayer, PlayerAIStatus.EscapeNoblePlayer, PlayerAIStatus.EatStar, PlayerAIStatus.Ramble },
                 seats.Select(seat => seat.playerAI.value.status));
             Step(50);
             Assert.Same(Fish(2), Fish(1).catcher.value);

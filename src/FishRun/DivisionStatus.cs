@@ -4,7 +4,7 @@ namespace FishRun {
 	/// </summary>
 	public enum DivisionStatus {
 		none,
-		OnlyGaintScore,
+		OnlyGainScore,
 		GainScore,
 		UpgradeDivision,
 		maxUpgrade

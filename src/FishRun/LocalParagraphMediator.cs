@@ -64,7 +64,7 @@ namespace FishRun
                 if (lastVo.config.Id == curVo.config.Id)
                 {
                     if (lastVo.activeStarCount == curVo.activeStarCount)
-                        _status = _status == 0 ? DivisionStatus.OnlyGaintScore : _status;
+                        _status = _status == 0 ? DivisionStatus.OnlyGainScore : _status;
                     else
                         _status = _status == 0 ? DivisionStatus.GainScore : _status;
                 }
@@ -129,7 +129,7 @@ namespace FishRun
         void ChangeStatus(DivisionStatus status)
         {
             string state = string.Format("{0}{1}星", _curVo.config.Paragraph, _curVo.activeStarCount);
-            if (status == DivisionStatus.OnlyGaintScore || status == DivisionStatus.GainScore)
+            if (status == DivisionStatus.OnlyGainScore || status == DivisionStatus.GainScore)
             {
                 // Fraction through the tier, e.g. min 100, max 200, score 150 gives 0.5. A tier
                 // with max equal to min would divide by zero, which is why maxUpgrade is handled

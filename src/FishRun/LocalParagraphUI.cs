@@ -86,7 +86,7 @@ namespace FishRun
                 {
                     _congratulationText.text = "您已经打到了最高段位";
                 }
-                else if (status == DivisionStatus.OnlyGaintScore || status == DivisionStatus.GainScore)
+                else if (status == DivisionStatus.OnlyGainScore || status == DivisionStatus.GainScore)
                 {
                     _congratulationText.text = string.Format("获得 {0} 段位积分", score);
                 }
@@ -102,7 +102,7 @@ namespace FishRun
         /// </summary>
         public void SetBtnStatus(DivisionStatus status)
         {
-            if (status == DivisionStatus.OnlyGaintScore || status == DivisionStatus.UpgradeDivision)
+            if (status == DivisionStatus.OnlyGainScore || status == DivisionStatus.UpgradeDivision)
             {
                 _btnText.text = "返回大厅";
             }

@@ -213,7 +213,7 @@ namespace FishRun
         /// This is an exact, case-sensitive whole-string match, so a banned word inside a longer
         /// string is not detected. It returns false before InitShiledWord has run.
         /// </summary>
-        public bool IsShiledWord(string word)
+        public bool IsShieldWord(string word)
         {
             if (shiledWord != null && shiledWord.Contains(word))
             {

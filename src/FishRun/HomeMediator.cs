@@ -217,7 +217,7 @@ namespace FishRun
                 showName = null;
                 return;
             }
-            if(ConfigManager.Instance.IsShiledWord(name))
+            if(ConfigManager.Instance.IsShieldWord(name))
             {
                 _ui.ShowTips("名字中不能有敏感词汇");
                 showName = null;

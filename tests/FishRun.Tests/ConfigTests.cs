@@ -75,8 +75,8 @@ namespace FishRun.Tests
         {
             var config = Load();
 
-            Assert.True(config.IsShiledWord("admin"));
-            Assert.False(config.IsShiledWord("admin1"));
+            Assert.True(config.IsShieldWord("admin"));
+            Assert.False(config.IsShieldWord("admin1"));
         }
 
         [Fact]

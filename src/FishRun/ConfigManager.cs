@@ -40,7 +40,7 @@ namespace FishRun
 		{
 			m_isLoadInStreamingAsset = GameConsts.IsLoadInStreamingAsset;
 			// The shield words are read once the tables have loaded.
-			m_onFinishedLoadCallback = () => { InitShiledWord(); if (done != null) done(); };
+			m_onFinishedLoadCallback = () => { InitShieldWord(); if (done != null) done(); };
 			//register by reflecion type
 			RegisterConfig();
 			if (m_isLoadInStreamingAsset)
@@ -189,7 +189,7 @@ namespace FishRun
 		}
         #endregion
         #region 屏蔽字检查
-        private void InitShiledWord()
+        private void InitShieldWord()
         {
 			if (shiledWord==null)
             {
@@ -211,7 +211,7 @@ namespace FishRun
         }
         /// <summary>
         /// This is an exact, case-sensitive whole-string match, so a banned word inside a longer
-        /// string is not detected. It returns false before InitShiledWord has run.
+        /// string is not detected. It returns false before InitShieldWord has run.
         /// </summary>
         public bool IsShieldWord(string word)
         {

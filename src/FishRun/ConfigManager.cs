@@ -29,7 +29,7 @@ namespace FishRun
         private Dictionary<int, IpConfig> ipConfigs = new Dictionary<int, IpConfig>();
         private Dictionary<BuffType, List<BuffType>> excludeBuff;
 
-        private  HashSet<string> shiledWord;
+        private  HashSet<string> shieldWords;
 
 		#region initialize
 		/// <summary>
@@ -191,9 +191,9 @@ namespace FishRun
         #region 屏蔽字检查
         private void InitShieldWord()
         {
-			if (shiledWord==null)
+			if (shieldWords==null)
             {
-                shiledWord = new HashSet<string>();
+                shieldWords = new HashSet<string>();
             }
             var table = TryGetConfig<ShieldWordConfigTable>();
 
@@ -204,7 +204,7 @@ namespace FishRun
 
             foreach (var item in table.Table.Values)
             {
-                shiledWord.Add(item.Word);
+                shieldWords.Add(item.Word);
 
             }
 
@@ -215,7 +215,7 @@ namespace FishRun
         /// </summary>
         public bool IsShieldWord(string word)
         {
-            if (shiledWord != null && shiledWord.Contains(word))
+            if (shieldWords != null && shieldWords.Contains(word))
             {
                 return true;
             }

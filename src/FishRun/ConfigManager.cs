@@ -52,7 +52,7 @@ namespace FishRun
 				//begin load;
 				BeginLoadConfigSyncMutiThread();
 			}
-			InitVerion();
+			InitVersion();
 			InitIpconfig();
             InitRandomName();
             InitAIRandomName();
@@ -512,7 +512,7 @@ namespace FishRun
         /// Runs only while version is empty. On a read error it stays empty, so a later call
         /// retries.
         /// </summary>
-        private void InitVerion()
+        private void InitVersion()
         {
             if (string.IsNullOrEmpty(version))
             {
@@ -647,7 +647,7 @@ namespace FishRun
             }
         }
         /// <summary>
-        /// Returns null before InitVerion has run, and an empty string if the file could not be
+        /// Returns null before InitVersion has run, and an empty string if the file could not be
         /// read.
         /// </summary>
         public string GetVersion()

@@ -48,5 +48,5 @@ public class WorldConfig
 	public bool isStartLevelOne;
 	public int initMana;
     public int InitManaWhenNewbie;
-    public List<int> ParagraphAwardSocre;
+    public List<int> ParagraphAwardScore;
 }

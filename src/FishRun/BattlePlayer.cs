@@ -92,7 +92,7 @@ namespace FishRun
             {
                 if (vs == null)
                 {
-                    vs = Contexts.sharedInstance.game.worldConfig.value.ParagraphAwardSocre;
+                    vs = Contexts.sharedInstance.game.worldConfig.value.ParagraphAwardScore;
                 }
                 if (vs == null) return 0;
                 // A rank outside 1..Count gets the last entry; for example, rank 9 with 8 entries

@@ -77,11 +77,11 @@ namespace FishRun
                 worldConfig.dayTime.Add(dayTimes[index] * 0.001f);
             }
 
-            worldConfig.ParagraphAwardSocre = new List<int>();
+            worldConfig.ParagraphAwardScore = new List<int>();
             List<int> dayAwardSocre = Singleton<ConfigManager>.Instance.GetSystemConfigById(21).Data;
             for (int ii=0;ii< dayAwardSocre.Count;ii++)
             {
-                worldConfig.ParagraphAwardSocre.Add(dayAwardSocre[ii]);
+                worldConfig.ParagraphAwardScore.Add(dayAwardSocre[ii]);
             }
 
             // Only logs bad spawn data; the config is stored even when this check fails.

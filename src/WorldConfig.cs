@@ -40,7 +40,7 @@ public class WorldConfig
     public float starAdsorbSpeed;
     public int GameTime;
     public List<float> dayTime;
-    public int cancleDeform;
+    public int cancelDeform;
     public List<int> AddManaPercent;
     public List<int> initItemList;
     public List<int> NPCCount;

@@ -69,7 +69,7 @@ namespace FishRun
         {
             // The hold time is read once at start, so later changes to worldConfig are not picked
             // up.
-            resetTime = Contexts.sharedInstance.game.worldConfig.value.cancleDeform;
+            resetTime = Contexts.sharedInstance.game.worldConfig.value.cancelDeform;
         }
 
         public void SetState(DeformState deformState)

@@ -55,7 +55,7 @@ namespace FishRun
                 starAdsorbRadius = Singleton<ConfigManager>.Instance.GetSystemConfigById(8).Data[0] * 0.01f,
                 starAdsorbSpeed = Singleton<ConfigManager>.Instance.GetSystemConfigById(8).Data[1] * 0.01f,
                 GameTime = Singleton<ConfigManager>.Instance.GetSystemConfigById(12).Data[0],
-                cancleDeform = Singleton<ConfigManager>.Instance.GetSystemConfigById(14).Data[0],
+                cancelDeform = Singleton<ConfigManager>.Instance.GetSystemConfigById(14).Data[0],
                 initItemList = Singleton<ConfigManager>.Instance.GetSystemConfigById(16).Data,
                 NPCCount = Singleton<ConfigManager>.Instance.GetSystemConfigById(17).Data,
                 NPCBornPos = Singleton<ConfigManager>.Instance.GetSystemConfigById(18).Data,

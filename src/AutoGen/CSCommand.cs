@@ -9,7 +9,7 @@ namespace AutoGen
         public const int TokenLogin = MessageIdConstants.SCTokenLogin;
         public const int TouristLogin = MessageIdConstants.SCTourist;
         public const int VerificationCodeReply = MessageIdConstants.SCVerificationCode;
-        public const int PhoneRigisterRely = MessageIdConstants.SCPhoneRigister;
+        public const int PhoneRigisterReply = MessageIdConstants.SCPhoneRigister;
         public const int LoginOut = MessageIdConstants.SCLogout;
         public const int Ping = MessageIdConstants.SCPing;
         public const int QuickMatch = MessageIdConstants.SCQuickMatch;

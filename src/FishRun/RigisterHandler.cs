@@ -15,7 +15,7 @@ namespace FishRun
 		{
             RegisterMessage(CSCommand.TouristLogin, OnTouristRigister);
 			RegisterMessage(CSCommand.VerificationCodeReply, OnVerificationCheck);
-			RegisterMessage(CSCommand.PhoneRigisterRely, OnRigister);
+			RegisterMessage(CSCommand.PhoneRigisterReply, OnRigister);
 		}
 
 

@@ -22,9 +22,9 @@ public class AssetsLoader : SingletonMono<AssetsLoader>
         return result;
     }
 
-    public void LoadBytes(string path, Action<byte[]> onComplate)
+    public void LoadBytes(string path, Action<byte[]> onComplete)
     {
-        StartCoroutine(Load(path, onComplate));
+        StartCoroutine(Load(path, onComplete));
     }
 
     System.Collections.IEnumerator Load(string path, Action<byte[]> m_callback)

@@ -20,7 +20,7 @@ namespace FishRun
         private int _score;
         private int _rank;
 
-        private List<int> vs;  //排名积分表
+        private List<int> _paragraphAwardScores;  //排名积分表
 
         public BattlePlayer(int id, PlayerData playerData, bool isMaster = false, bool isLocal = false, int AIConfigId = -1)
         {
@@ -90,18 +90,18 @@ namespace FishRun
         {
             get
             {
-                if (vs == null)
+                if (_paragraphAwardScores == null)
                 {
-                    vs = Contexts.sharedInstance.game.worldConfig.value.ParagraphAwardScore;
+                    _paragraphAwardScores = Contexts.sharedInstance.game.worldConfig.value.ParagraphAwardScore;
                 }
-                if (vs == null) return 0;
+                if (_paragraphAwardScores == null) return 0;
                 // A rank outside 1..Count gets the last entry; for example, rank 9 with 8 entries
-                // uses vs[7]. An empty list would throw here.
-                if (Rank > vs.Count || Rank < 1)
-                { return vs[vs.Count - 1]; }
+                // uses _paragraphAwardScores[7]. An empty list would throw here.
+                if (Rank > _paragraphAwardScores.Count || Rank < 1)
+                { return _paragraphAwardScores[_paragraphAwardScores.Count - 1]; }
                 else
                 {
-                    return vs[Rank - 1];
+                    return _paragraphAwardScores[Rank - 1];
                 }
             }
         }

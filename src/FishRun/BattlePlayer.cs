@@ -78,8 +78,7 @@ namespace FishRun
             get
             {
                 // Read from the statistics service each time, so the value is not cached.
-                int count = Singleton<Services>.Instance.StatisticService.GetArchiveCount(Id,StatistiCategory.BiteKill);
-                return count;
+                return Singleton<Services>.Instance.StatisticService.GetArchiveCount(Id,StatistiCategory.BiteKill);
             }
         }
 

@@ -96,8 +96,7 @@ namespace Obsolete
             var r = Random.Range(0f, radius * radius);
             var x = center.x + Mathf.Cos(angle) * Mathf.Sqrt(r);
             var y = center.y + Mathf.Sin(angle) * Mathf.Sqrt(r);
-            var temp = new Vector2(x, y);
-            return temp;
+            return new Vector2(x, y);
         }
     }
 }

@@ -27,7 +27,7 @@ public class AssetsLoader : SingletonMono<AssetsLoader>
         StartCoroutine(Load(path, onComplete));
     }
 
-    System.Collections.IEnumerator Load(string path, Action<byte[]> m_callback)
+    System.Collections.IEnumerator Load(string path, Action<byte[]> callback)
     {
         var p = GetPath(path);
         WWW www = new WWW(p);
@@ -39,17 +39,17 @@ public class AssetsLoader : SingletonMono<AssetsLoader>
             {
                 yield return null;
             }
-            if (m_callback != null)
+            if (callback != null)
             {
-                m_callback(www.bytes);
+                callback(www.bytes);
             }
         }
         else
         {
             Debug.LogError(www.error);
-            if (m_callback != null)
+            if (callback != null)
             {
-                m_callback(null);
+                callback(null);
             }
         }
     }

@@ -10,6 +10,6 @@ public class StarSystems : Feature {
         Add(new StarTriggerSystem(contexts,services));
         Add(new StarRespawnSystem(contexts,services));
         Add(new StarCountdownSystem(contexts));
-        Add(new FishRun.StarAdSorbSystem(contexts, services));
+        Add(new FishRun.StarAdsorbSystem(contexts, services));
     }
 }

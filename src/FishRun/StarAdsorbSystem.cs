@@ -5,13 +5,13 @@ namespace FishRun {
     /// <summary>
     /// Moves each star that has a target towards it and grants energy once it gets close.
     /// </summary>
-    public class StarAdSorbSystem : IExecuteSystem {
+    public class StarAdsorbSystem : IExecuteSystem {
 
         private readonly IGroup<GameEntity> _startGroup;
         private readonly Services _services;
         private GameContext _game;
 
-        public StarAdSorbSystem(Contexts contexts, Services services) {
+        public StarAdsorbSystem(Contexts contexts, Services services) {
             _game = Contexts.sharedInstance.game;
             _services = services;
             _startGroup=_game.GetGroup(GameMatcher.StarTarget);

@@ -43,7 +43,7 @@ namespace FishRun
             MessageElement message = obj as MessageElement;
             SCFrame sendMessage = message.GetMessageBody() as SCFrame;
             // Frames are only queued here. They run later, in the lockstep manager's FixedUpdate.
-            LockStep.LockStepManager.Instance.ReciveFrame(sendMessage.FrameData);
+            LockStep.LockStepManager.Instance.ReceiveFrame(sendMessage.FrameData);
         }
 
         private void OnDataSyncError(IMessage obj)

@@ -63,7 +63,7 @@ namespace LockStep
         /// <summary>
         /// Frames are handed to FrameManager keyed by their FrameIndex. A null list is ignored.
         /// </summary>
-        public void ReciveFrame(List<FrameData> frameList)
+        public void ReceiveFrame(List<FrameData> frameList)
         {
             if (frameList != null)
             {

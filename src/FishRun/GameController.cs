@@ -93,7 +93,7 @@ namespace FishRun
 			}
 		}
 
-		public void InitSeek(int seek) {
+		public void InitSeed(int seek) {
 			Debug.Log(" seek = " + seek);
 			RandomHelper.InitSeed(seek);
 		}

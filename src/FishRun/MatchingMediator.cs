@@ -71,7 +71,7 @@ namespace FishRun
                     // The body is unboxed as an int and given to GameController before the scene
                     // changes, so the battle scene starts with this value.
                     int seek = (int)notification.Body;
-                    SingletonMono<GameController>.Instance.InitSeek(seek);
+                    SingletonMono<GameController>.Instance.InitSeed(seek);
                     Main.ChangeScene<BattleScene>();
                     break;
                 case "Room.CancelMatchingFailed":

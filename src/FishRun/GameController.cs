@@ -93,9 +93,9 @@ namespace FishRun
 			}
 		}
 
-		public void InitSeed(int seek) {
-			Debug.Log(" seek = " + seek);
-			RandomHelper.InitSeed(seek);
+		public void InitSeed(int seed) {
+			Debug.Log(" seek = " + seed);
+			RandomHelper.InitSeed(seed);
 		}
 
 		/// <summary>

@@ -70,13 +70,13 @@ namespace FishRun
 			if (_playerSight)
 				_playerSight.gameObject.SetActive(false);
 
-			ClearHuD();
+			ClearHUD();
 
 			ResourcesMgr.ReleasePools();
 			LockStepManager.Instance.Clear();
 		}
 
-	    void ClearHuD() {
+	    void ClearHUD() {
 
 			// Iterates backwards because children are destroyed during the loop; the player sight
 			// is kept and only hidden.

@@ -444,7 +444,7 @@ namespace FishRun
         /// <summary>
         /// 旋转方向
         /// </summary>
-        private Vector2 RotaionVec(Vector2 origon, Vector2 target, float angle)
+        private Vector2 RotationVec(Vector2 origon, Vector2 target, float angle)
         {
             float angleFinal = Vector3.SignedAngle(origon, target, Vector3.forward);
             float sign = Mathf.Sign(angleFinal);

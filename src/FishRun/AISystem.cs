@@ -444,12 +444,12 @@ namespace FishRun
         /// <summary>
         /// 旋转方向
         /// </summary>
-        private Vector2 RotationVec(Vector2 origon, Vector2 target, float angle)
+        private Vector2 RotationVec(Vector2 origin, Vector2 target, float angle)
         {
-            float angleFinal = Vector3.SignedAngle(origon, target, Vector3.forward);
+            float angleFinal = Vector3.SignedAngle(origin, target, Vector3.forward);
             float sign = Mathf.Sign(angleFinal);
             // The angle argument is ignored and the step is a fixed 5 degrees per second.
-            return Quaternion.AngleAxis(5f * Time.deltaTime * sign, Vector3.forward) * origon;
+            return Quaternion.AngleAxis(5f * Time.deltaTime * sign, Vector3.forward) * origin;
         }
 
         /// <summary>

@@ -117,7 +117,7 @@ namespace FishRun
                 }
                 else if (Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
-                    StopCancleDeform();
+                    StopCancelDeform();
                 }
                 StartReset();
             }
@@ -153,7 +153,7 @@ namespace FishRun
                 }
                 else if (Input.GetMouseButtonUp(0))
                 {
-                    StopCancleDeform();
+                    StopCancelDeform();
                 }
                 StartReset();
             }
@@ -172,7 +172,7 @@ namespace FishRun
         /// 结束复原变身计时
         /// </summary>
 
-        void StopCancleDeform()
+        void StopCancelDeform()
         {
             // Releasing before the hold completes cancels it and zeroes the timer. Example:
             // resetTime 2 released at 1.5 gives duration 0, so the slider shows 0.
@@ -244,7 +244,7 @@ namespace FishRun
         {
             if (state == DeformState.Restore)
             {
-                StopCancleDeform();
+                StopCancelDeform();
             }
         }
     }

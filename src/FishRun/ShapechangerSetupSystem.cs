@@ -7,7 +7,7 @@ namespace FishRun {
 	/// Gives each new shapechanger its model path, which ModelSystem then loads.
 	/// </summary>
 	public class ShapechangerSetupSystem : ReactiveSystem<GameEntity> {
-		public ShapechangerSetupSystem(Contexts contexts,Services seriviecs) : base(contexts.game) {}
+		public ShapechangerSetupSystem(Contexts contexts,Services services) : base(contexts.game) {}
 
 		protected override void Execute(List<GameEntity> entities) {
 			for (int i = 0; i < entities.Count; i++) {

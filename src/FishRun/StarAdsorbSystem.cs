@@ -7,17 +7,17 @@ namespace FishRun {
     /// </summary>
     public class StarAdsorbSystem : IExecuteSystem {
 
-        private readonly IGroup<GameEntity> _startGroup;
+        private readonly IGroup<GameEntity> _starGroup;
         private readonly Services _services;
         private GameContext _game;
 
         public StarAdsorbSystem(Contexts contexts, Services services) {
             _game = Contexts.sharedInstance.game;
             _services = services;
-            _startGroup=_game.GetGroup(GameMatcher.StarTarget);
+            _starGroup=_game.GetGroup(GameMatcher.StarTarget);
         }
         public void Execute() {
-            foreach (var entity in _startGroup) {
+            foreach (var entity in _starGroup) {
                 if (entity.isDead) {
                     continue;
                 }

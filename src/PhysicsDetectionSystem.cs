@@ -28,18 +28,18 @@ public class PhysicsDetectionSystem: IExecuteSystem {
         // GetEntities(_buffer) fills a reused list, so adding or removing components inside the
         // loop does not disturb iteration.
         foreach (var entity in _group.GetEntities(_buffer)) {
-            var closeset = CheckHit(entity);
+            var closest = CheckHit(entity);
 
             // No valid hit this frame clears any HitData left from the last frame, so HitData only
             // ever reflects the current frame.
-            if (closeset==null) {
+            if (closest==null) {
                 if (entity.hasHitData) {
                     entity.RemoveHitData();
                 }
 
                 continue;
             }
-            entity.ReplaceHitData(closeset);
+            entity.ReplaceHitData(closest);
         }
     }
 

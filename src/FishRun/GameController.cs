@@ -156,23 +156,23 @@ namespace FishRun
 
 			var _worldconfig = Contexts.sharedInstance.game.worldConfig.value;
 			List<int> bornPosList = _worldconfig.bornPosList;
-			List<int> orginBornPosList = new List<int>();
+			List<int> originBornPosList = new List<int>();
 			// Born points are drawn without replacement and the pool refills once empty, so
 			// players share a point only when there are more players than points.
 			foreach(var playerPair in battle.AllPlayer)
 			{
-				if (orginBornPosList.Count <= 0)
+				if (originBornPosList.Count <= 0)
 				{
-					orginBornPosList.AddRange(bornPosList);
+					originBornPosList.AddRange(bornPosList);
 				}
 				// Uses the seeded RandomHelper so every peer picks the same point, as long as
 				// players are iterated in the same order.
-				int ranIndex = RandomHelper.Range(0, orginBornPosList.Count);
-				Vector3 bornPos = Singleton<Services>.Instance.CreatorService.GetPlayerBornPos(orginBornPosList[ranIndex]);
+				int ranIndex = RandomHelper.Range(0, originBornPosList.Count);
+				Vector3 bornPos = Singleton<Services>.Instance.CreatorService.GetPlayerBornPos(originBornPosList[ranIndex]);
 				if (NewBieController.Instance.IsInNewbieProcess()) {
 					bornPos = new Vector3(0,0,0);
 				}
-				orginBornPosList.RemoveAt(ranIndex);
+				originBornPosList.RemoveAt(ranIndex);
 				Singleton<Services>.Instance.CreatorService.CreatePlayer(playerPair.Value, bornPos);
 			}
 			Contexts.sharedInstance.game.SetCamera(Camera.main);

@@ -78,10 +78,10 @@ namespace FishRun
             }
 
             worldConfig.ParagraphAwardScore = new List<int>();
-            List<int> dayAwardSocre = Singleton<ConfigManager>.Instance.GetSystemConfigById(21).Data;
-            for (int ii=0;ii< dayAwardSocre.Count;ii++)
+            List<int> dayAwardScore = Singleton<ConfigManager>.Instance.GetSystemConfigById(21).Data;
+            for (int ii=0;ii< dayAwardScore.Count;ii++)
             {
-                worldConfig.ParagraphAwardScore.Add(dayAwardSocre[ii]);
+                worldConfig.ParagraphAwardScore.Add(dayAwardScore[ii]);
             }
 
             // Only logs bad spawn data; the config is stored even when this check fails.

@@ -54,7 +54,7 @@ public class BiteSystem : IExecuteSystem
 
                 var angle = config.Argv2;
                 // Only colliders on layer 20 are tested.
-                var layerMask = 1 << 20;
+                var layerMask = 1 << (int)EnumLayer.Character;
                 var count = _physicsService.OverlapSphere(e.position.value, radius, _results, layerMask);
                 for (var i = 0; i < count; i++)
                 {

@@ -47,7 +47,7 @@ public class BiteTailSystem : IExecuteSystem
                 var angle = config.Argv2;
                 // Only layer 26 colliders are tested. The hit is on a tail, so the fish involved
                 // is its owner.
-                var layerMask = 1 << 26;
+                var layerMask = 1 << (int)EnumLayer.Tail;
                 var count = _physicsService.OverlapSphere(e.position.value, radius, _results, layerMask);
                 for (var i = 0; i < count; i++)
                 {

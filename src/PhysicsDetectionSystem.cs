@@ -62,7 +62,7 @@ public class PhysicsDetectionSystem: IExecuteSystem {
             _dataList.Clear();
         }
         // Only colliders on layer 28 are cast against.
-        int layerMask = 1 << 28;
+        int layerMask = 1 << (int)EnumLayer.Environment;
         // At most 16 hits are returned since _results holds 16; any further hits are dropped.
         int count = _physicsService.BoxCast(pos, halfExtent, dir, _results, qua,distance, layerMask);
         for (var i = 0; i < count; i++) {

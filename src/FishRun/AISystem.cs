@@ -201,7 +201,7 @@ namespace FishRun
                         creep.ReplaceRotation(qua);
 
                         // 移动
-                        Vector3 movement = (Vector3)(facing * speed * Time.fixedDeltaTime);
+                        Vector3 movement = facing * speed * Time.fixedDeltaTime;
                         creep.ReplaceMovement(movement);
                     }
                 }
@@ -284,7 +284,7 @@ namespace FishRun
         {
             aIParam.status = AIStatus.Died;
             // DiedTIme is in milliseconds; patrolTime is reused as the dying countdown in seconds.
-            aIParam.patrolTime = ((float)config.DiedTIme) * 0.001f;
+            aIParam.patrolTime = config.DiedTIme * 0.001f;
             aIParam.Target = null;
             aIParam.restTime = 0;
         }
@@ -324,7 +324,7 @@ namespace FishRun
             float speed = ((status == AIStatus.Patrol) ? config.Patrolspeed : config.AttackSpeed) * 0.01f;
 
             // 移动
-            Vector3 movement = (Vector3)(facing * speed * Time.fixedDeltaTime);
+            Vector3 movement = facing * speed * Time.fixedDeltaTime;
             creep.ReplaceMovement(movement);
         }
 

@@ -53,7 +53,7 @@ public class PhysicsDetectionSystem: IExecuteSystem {
         // The scale is the full box size; BoxCast wants half extents, so a scale of (2,4,2) casts
         // a box of (1,2,1).
         Vector3 halfExtent = e.scale.value*0.5f;
-        Vector3 dir = (Vector3) e.facing.value.normalized;
+        Vector3 dir = e.facing.value.normalized;
         // Speed is used as the cast length, so a faster entity looks further ahead; a speed of
         // zero gives a zero-length cast.
         float distance= e.speed.value;

@@ -48,7 +48,7 @@ public class MoveSystem : IExecuteSystem
         var m = entity.mass.value;
         var r = (float)0;
         var dir = (Vector2)entity.moveDir.value;
-        var facing = (Vector2)entity.facing.value;
+        var facing = entity.facing.value;
         var speed = (float)0;
 
         // A near-zero input keeps speed at 0 and leaves the facing unchanged, so the fish stops

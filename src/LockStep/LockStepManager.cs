@@ -181,8 +181,7 @@ namespace LockStep
         //锁定步骤
         private bool LockStepTurn()
         {
-            bool canAdvanceFrame = FrameManager.CanAdvanceFrame;
-            return canAdvanceFrame;
+            return FrameManager.CanAdvanceFrame;
         }
 
     }

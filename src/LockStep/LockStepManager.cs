@@ -69,7 +69,6 @@ namespace LockStep
             {
                 foreach (FrameData item in frameList)
                 {
-                    bool isSimulation = item.CommandList != null && item.CommandList.Count > 0;
                     FrameManager.AddFrame(item.FrameIndex, item);
                 }
             }

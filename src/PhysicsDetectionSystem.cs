@@ -143,7 +143,7 @@ public class PhysicsDetectionSystem: IExecuteSystem {
         return e;
     }
     private CollisionData CreateCollisionData(GameEntity detector, GameEntity target, RaycastHit hitData, Vector3 dir) {
-        var cs = new CollisionData {
+        return new CollisionData {
             detector = detector,
             target = target,
             hitPoint = hitData.point,
@@ -154,7 +154,6 @@ public class PhysicsDetectionSystem: IExecuteSystem {
             targetIsForward = Vector3.Dot(dir, hitData.normal) < 0,
             textcoord=hitData.textureCoord
         };
-        return cs;
     }
 
     /// <summary>

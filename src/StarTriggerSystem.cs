@@ -23,12 +23,12 @@ public sealed class StarTriggerSystem : ReactiveSystem<GameEntity> {
 	}
 
 	protected override void Execute(List<GameEntity> entities) {
-		foreach (var I in entities) {
+		foreach (var star in entities) {
 			// Only the first enter this frame is used; other entries are ignored.
-			if (I.triggerEnter.value == null || I.triggerEnter.value.Count <= 0) {
+			if (star.triggerEnter.value == null || star.triggerEnter.value.Count <= 0) {
 				continue;
 			}
-			var data = I.triggerEnter.value[0];
+			var data = star.triggerEnter.value[0];
 			var trigger = _contexts.game.GetEntityWithId(data.targetId);//目标
 			if (trigger == null) {
 				continue;
@@ -43,10 +43,10 @@ public sealed class StarTriggerSystem : ReactiveSystem<GameEntity> {
 			}
 
 			// Removing the trigger stops further enter events, so the target is set only once.
-			if (I.hasTrigger) {
-				I.RemoveTrigger();
+			if (star.hasTrigger) {
+				star.RemoveTrigger();
 			}
-			I.AddStarTarget(I.triggerEnter.value[0].targetId);
+			star.AddStarTarget(star.triggerEnter.value[0].targetId);
 		}
 	}
 }

@@ -15,12 +15,12 @@ namespace FishRun
         {
             // Message ids must match the server's. Each handler casts the body to the matching SC
             // type.
-            RegisterMessage(18, OnStartBattle);
-            RegisterMessage(20, OnResourceLoaded);
-            RegisterMessage(22, OnFrame);
-            RegisterMessage(24, OnEndBattle);
-            RegisterMessage(46, OnReacquireRoomData);
-            RegisterMessage(50, OnDataSyncError);
+            RegisterMessage(MessageIdConstants.SCStartBattle, OnStartBattle);
+            RegisterMessage(MessageIdConstants.SCResourceLoaded, OnResourceLoaded);
+            RegisterMessage(MessageIdConstants.SCFrame, OnFrame);
+            RegisterMessage(MessageIdConstants.SCEndBattle, OnEndBattle);
+            RegisterMessage(MessageIdConstants.SCReacquireRoomData, OnReacquireRoomData);
+            RegisterMessage(MessageIdConstants.SCDataSyncError, OnDataSyncError);
         }
 
         private void OnStartBattle(IMessage obj)

@@ -13,8 +13,8 @@ namespace FishRun
     {
         protected override void RegisterMessages()
         {
-            RegisterMessage(40, OnUserReName);
-            RegisterMessage(44, OnRankList);
+            RegisterMessage(MessageIdConstants.SCRename, OnUserReName);
+            RegisterMessage(MessageIdConstants.SCGetRank, OnRankList);
         }
 
         private void OnUserReName(IMessage obj)

@@ -71,7 +71,7 @@ namespace FishRun
                     // Fills the empty seats up to 8 with computer players unless the newbie
                     // tutorial is running. User ids count down from 10000 minus the seat, so 3
                     // room players give 9997 to 9993.
-                    for (int i = roomPlayers.Count; i < 8; i++)
+                    for (int i = roomPlayers.Count; i < GameConsts.PlayerCount; i++)
                     {
                         PlayerData pData = DataFactory.CreatePlayer(10000 - i);
                         BattlePlayer aiPlayer = new BattlePlayer(index++, pData, false, false, 1);

@@ -151,7 +151,6 @@ namespace FishRun
             BattlePlayer battlePlayer = GetPlayer(playerId);
             if(battlePlayer != null)
             {
-                int changed = value - battlePlayer.Score;
                 battlePlayer.Score = value;
             }
         }

@@ -155,7 +155,7 @@ namespace FishRun
             {
                 // fillAmount runs from 1 down to 0. With time 0 the loop never runs, so the
                 // division is never reached.
-                SpeedFilled.fillAmount = curTime / (float)time;
+                SpeedFilled.fillAmount = curTime / time;
                 curTime -= Time.deltaTime;
                 yield return 0;
             }

@@ -49,7 +49,7 @@ namespace FishRun
 
         private void InitUIData()
         {
-            UserProxy userProxy = AppFacade.RetrieveProxy<UserProxy>() as UserProxy;
+            UserProxy userProxy = AppFacade.RetrieveProxy<UserProxy>();
             // Only the login type is read here; no partial is shown or hidden.
             this.loginType = _ui.SetPartial();
             int curScore = userProxy.PlayerParagraphScore;
@@ -77,7 +77,7 @@ namespace FishRun
         public override void OnRegister()
         {
             base.OnRegister();
-            RoomProxy roomProxy = AppFacade.RetrieveProxy<RoomProxy>() as RoomProxy;
+            RoomProxy roomProxy = AppFacade.RetrieveProxy<RoomProxy>();
             // Arriving here while still in a room means the host dissolved it, so the player is
             // told and the match state is reset.
             if(roomProxy.MatchT == MatchType.InRoom)
@@ -160,7 +160,7 @@ namespace FishRun
 
         public override void HandleNotification(INotification notification)
         {
-            UserProxy userProxy = AppFacade.RetrieveProxy<UserProxy>() as UserProxy;
+            UserProxy userProxy = AppFacade.RetrieveProxy<UserProxy>();
 
             if (notification.Name == "Room.CreateRoomSuccess")
             {

@@ -64,7 +64,7 @@ namespace FishRun
         void RefreshList()
         {
             // Passes the proxy's list through; null is allowed and gives an empty list.
-            LobbyProxy userProxy = AppFacade.RetrieveProxy<LobbyProxy>() as LobbyProxy;
+            LobbyProxy userProxy = AppFacade.RetrieveProxy<LobbyProxy>();
 
             List<RoomData> roomDataList = userProxy.RoomList;
             _ui.UpdateRoomList(roomDataList, OnClickRoom);

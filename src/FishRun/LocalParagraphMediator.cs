@@ -38,8 +38,8 @@ namespace FishRun
 
         void InitParagraph()
         {
-            UserProxy userProxy = AppFacade.RetrieveProxy<UserProxy>() as UserProxy;
-            BattleProxy battleProxy = AppFacade.RetrieveProxy<BattleProxy>() as BattleProxy;
+            UserProxy userProxy = AppFacade.RetrieveProxy<UserProxy>();
+            BattleProxy battleProxy = AppFacade.RetrieveProxy<BattleProxy>();
             int addScore = userProxy.CurParaAwardScore;
             // The new total is the old score plus the award; both the old and new tiers are looked
             // up to compare them.

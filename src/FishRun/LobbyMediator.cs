@@ -64,9 +64,9 @@ namespace FishRun
         void RefreshList()
         {
             // Passes the proxy's list through; null is allowed and gives an empty list.
-            LobbyProxy userProxy = AppFacade.RetrieveProxy<LobbyProxy>();
+            LobbyProxy lobbyProxy = AppFacade.RetrieveProxy<LobbyProxy>();
 
-            List<RoomData> roomDataList = userProxy.RoomList;
+            List<RoomData> roomDataList = lobbyProxy.RoomList;
             _ui.UpdateRoomList(roomDataList, OnClickRoom);
         }
 

@@ -106,14 +106,13 @@ namespace FishRun
             RoomProxy proxy = AppFacade.RetrieveProxy<RoomProxy>();
             _ui.SetRoomId(proxy.RoomId);
             _ui.SetIsMaster(proxy.isMaster());
-            // Despite its name, this holds the local player, so isSelf marks the row of the player
-            // on this client, not the host's.
-            var master = proxy.GetLocalPlayer();
+            // isSelf marks the row of the player on this client, not the host's.
+            var localPlayer = proxy.GetLocalPlayer();
             // Rows are cleared and rebuilt so that players who have left lose their rows.
             _ui.ClearItems();
             foreach (var p in proxy.GetPlayerList())
             {
-                _ui.AddPlayer(p, p.UserId == master.UserId);
+                _ui.AddPlayer(p, p.UserId == localPlayer.UserId);
             }
         }
 

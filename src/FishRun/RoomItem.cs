@@ -11,35 +11,35 @@ namespace FishRun
     {
         public new const string RESOURCE_NAME = "RoomItem";
 
-        private Text playerId;
+        private Text playerNameText;
         private Color normalColor;
         private GameObject head;
         private GameObject headSelf;
 
         public override void InitUI()
         {
-            playerId = GetCom<Text>("PlayerName");
+            playerNameText = GetCom<Text>("PlayerName");
             head = GetObj("Head");
             headSelf = GetObj("HeadSelf");
             // The prefab's text colour is captured here so rows that are not the player's own get
             // it back.
-            normalColor = playerId.color;
+            normalColor = playerNameText.color;
         }
 
         public void SetId(int id)
         {
-            playerId.text = id.ToString();
+            playerNameText.text = id.ToString();
         }
 
         void SetName(string name)
         {
-            playerId.text = name;
+            playerNameText.text = name;
         }
 
         internal void SetData(RoomPlayerData player, bool isSelf)
         {
             SetName(player.PlayerData.PlayerName);
-            playerId.color = isSelf ? Color.yellow : normalColor;
+            playerNameText.color = isSelf ? Color.yellow : normalColor;
             // The player's own row shows a separate head image.
             head.SetActive(!isSelf);
             headSelf.SetActive(isSelf);

@@ -207,7 +207,7 @@ namespace FishRun
 			}
 			else if(notification.Name == NotificationConst.Battle_DayTimeInfo)
 			{
-				DayStatusfVO dayStatus = (DayStatusfVO)notification.Body;
+				DayStatusVO dayStatus = (DayStatusVO)notification.Body;
 				_ui.SetDayStatus(dayStatus.time, dayStatus.status);
 			}
 			else if(notification.Name == NotificationConst.Battle_DeformState)

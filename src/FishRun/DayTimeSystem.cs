@@ -49,7 +49,7 @@ namespace FishRun
                     // gives 59.98.
                     nowtime = nowtime + allNextTime;
                 }
-                AppFacade.SendNotification(NotificationConst.Battle_DayTimeInfo, new DayStatusfVO { time = nowtime, status = stage });
+                AppFacade.SendNotification(NotificationConst.Battle_DayTimeInfo, new DayStatusVO { time = nowtime, status = stage });
             }
             _game.ReplaceDayTime(nowtime);
             if (_game.dayStatus.value != stage)

@@ -33,7 +33,7 @@ namespace FishRun
         public float cdTime;
     }
 
-    public class DayStatusfVO
+    public class DayStatusVO
     {
         public float time;
         public DayStatus status;

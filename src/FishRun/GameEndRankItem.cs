@@ -50,7 +50,7 @@ namespace FishRun
                 nameText.text = vo.name;
                 killText.text = vo.killCount.ToString();
                 scoreText.text = vo.score.ToString();
-                awardScoreText.text = vo.awardSocre.ToString();
+                awardScoreText.text = vo.awardScore.ToString();
                 // The row background is visible only on the local player's row.
                 if (bg) bg.enabled = vo.isLocal;
             }

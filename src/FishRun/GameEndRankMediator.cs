@@ -23,7 +23,7 @@ namespace FishRun
         {
             var battleProxy = AppFacade.RetrieveProxy<BattleProxy>();
             // isLocal is copied here so that the local row can be highlighted.
-            var battleVo  = battleProxy.SortPlayers.ConvertAll(r=> new BattleEndInfoVO() { rank = r.Rank, score= r.Score, name=r.PlayerName, killCount=r.KillCount ,awardSocre = r.ParagraphAwardScore,isLocal = r.IsLocal});
+            var battleVo  = battleProxy.SortPlayers.ConvertAll(r=> new BattleEndInfoVO() { rank = r.Rank, score= r.Score, name=r.PlayerName, killCount=r.KillCount ,awardScore = r.ParagraphAwardScore,isLocal = r.IsLocal});
             InitRankList(battleVo);
         }
 

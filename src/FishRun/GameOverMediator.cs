@@ -44,7 +44,7 @@ namespace FishRun
             UIManager.Show<GameEndRankUI, GameEndRankMediator>(UILayer.BASE_LAYER, true);
             var battleProxy = AppFacade.RetrieveProxy<BattleProxy>(); 
             // isLocal is not set in these entries, so they carry its default value.
-            var battleVo  = battleProxy.SortPlayers.ConvertAll(r=> new BattleEndInfoVO() { rank = r.Rank, score= r.Score, name=r.PlayerName, killCount=r.KillCount,awardSocre = r.ParagraphAwardScore });
+            var battleVo  = battleProxy.SortPlayers.ConvertAll(r=> new BattleEndInfoVO() { rank = r.Rank, score= r.Score, name=r.PlayerName, killCount=r.KillCount,awardScore = r.ParagraphAwardScore });
             SendNotification("Battle.EndRankInfo",battleVo);
         }
     }

@@ -52,7 +52,7 @@ namespace FishRun
         public int score;
         public string name;
         public int killCount;
-        public int awardSocre;
+        public int awardScore;
         public bool isLocal;
     }
     /// <summary>

@@ -62,7 +62,7 @@ public static class Notifications
     public const string JOIN_ROOM_SUCCESS = "Room.JoinRoomSuccess";
     public const string JOIN_ROOM_FAILED = "Room.JoinRoomFailed";
     public const string REFRESH_ROOM = "Room.RefreshRoom";
-    public const string EXITROMM_SUCCESS = "Room.ExitRoomSuccess";
+    public const string EXIT_ROOM_SUCCESS = "Room.ExitRoomSuccess";
     public const string EXITROMM_FIALED = "Room.ExitRoomfailed";
 
     // Battle

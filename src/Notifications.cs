@@ -63,7 +63,7 @@ public static class Notifications
     public const string JOIN_ROOM_FAILED = "Room.JoinRoomFailed";
     public const string REFRESH_ROOM = "Room.RefreshRoom";
     public const string EXIT_ROOM_SUCCESS = "Room.ExitRoomSuccess";
-    public const string EXITROMM_FIALED = "Room.ExitRoomfailed";
+    public const string EXIT_ROOM_FAILED = "Room.ExitRoomfailed";
 
     // Battle
     public const string SUBMIT_START_BATTLE = "Battle.SubmitStartBattle";

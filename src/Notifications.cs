@@ -111,7 +111,7 @@ public static class Notifications
 
     // Game
     public const string GAME_PING = "Game.Ping";
-    public const string GAME_FTP = "Game.Ftp";
+    public const string GAME_FPS = "Game.Ftp";
     public const string GAME_STARTUP = "Game.StartUp";
     public const string ENTER_GAME = "Game.EnterGame";
 }

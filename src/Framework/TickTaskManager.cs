@@ -48,7 +48,7 @@ public class TickTaskManager : Singleton<TickTaskManager>
         int lastFrame = Time.frameCount;
         AddTask(new IntervalTask(FTP_INTERVAL, () =>
         {
-            AppFacade.SendNotification(Notifications.GAME_FTP, Time.frameCount - lastFrame);
+            AppFacade.SendNotification(Notifications.GAME_FPS, Time.frameCount - lastFrame);
             lastFrame = Time.frameCount;
         }));
     }

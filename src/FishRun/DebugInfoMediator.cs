@@ -21,8 +21,8 @@ namespace FishRun
         {
             System.Collections.Generic.List<string> lists = new System.Collections.Generic.List<string>();
             lists.Add(NotificationConst.Game_Ping);
-            // Game_Ftp carries the frame rate as an int and is handled as fps.
-            lists.Add(NotificationConst.Game_Ftp);
+            // Game_Fps carries the frame rate as an int and is handled as fps.
+            lists.Add(NotificationConst.Game_Fps);
             return lists;
         }
 
@@ -33,7 +33,7 @@ namespace FishRun
                 int ping = (int)notification.Body;
                 _ui.SetPing(ping);
             }
-            else if (notification.Name == NotificationConst.Game_Ftp)
+            else if (notification.Name == NotificationConst.Game_Fps)
             {
                 int fps = (int)notification.Body;
                 _ui.SetFps(fps);

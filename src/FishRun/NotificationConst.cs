@@ -31,6 +31,6 @@ namespace FishRun
         public const string NewBie_End = "NewBie.End";
 
         public const string Game_Ping = "Game.Ping";
-        public const string Game_Ftp = "Game.Ftp";
+        public const string Game_Fps = "Game.Ftp";
     }
 }

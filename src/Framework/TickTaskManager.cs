@@ -10,7 +10,7 @@ using UnityEngine;
 public class TickTaskManager : Singleton<TickTaskManager>
 {
     private const int PING_INTERVAL = 2000;
-    private const int FTP_INTERVAL = 1000;
+    private const int FPS_INTERVAL = 1000;
 
     private List<ITickTask> _tasks = new List<ITickTask>();
 
@@ -46,7 +46,7 @@ public class TickTaskManager : Singleton<TickTaskManager>
     public void AddFtpTsk()
     {
         int lastFrame = Time.frameCount;
-        AddTask(new IntervalTask(FTP_INTERVAL, () =>
+        AddTask(new IntervalTask(FPS_INTERVAL, () =>
         {
             AppFacade.SendNotification(Notifications.GAME_FPS, Time.frameCount - lastFrame);
             lastFrame = Time.frameCount;

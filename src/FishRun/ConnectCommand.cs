@@ -57,7 +57,7 @@ namespace FishRun
         private void AddDebugInfo()
         {
             UIManager.Show<DebugInfoUI, DebugInfoMediator>(UILayer.SYS_LAYER, false);
-            TickTaskManager.Instance.AddFtpTsk();
+            TickTaskManager.Instance.AddFpsTask();
         }
     }
 

@@ -43,7 +43,7 @@ public class TickTaskManager : Singleton<TickTaskManager>
     /// <summary>
     /// Sends the frames counted in each second.
     /// </summary>
-    public void AddFtpTsk()
+    public void AddFpsTask()
     {
         int lastFrame = Time.frameCount;
         AddTask(new IntervalTask(FPS_INTERVAL, () =>

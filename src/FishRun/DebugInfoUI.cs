@@ -41,11 +41,11 @@ namespace FishRun
             this.version.text = version;
         }
 
-        public void SetFps(int ftpValue)
+        public void SetFps(int fpsValue)
         {
-            fps.text  = string.Format("Fps:{0}", ftpValue);
+            fps.text  = string.Format("Fps:{0}", fpsValue);
             // Thresholds: 20 or above is white, 16 to 19 is yellow, and 15 or below is red.
-            fps.color  = ftpValue >= 20  ?Color.white: ftpValue >15? Color.yellow: Color.red;
+            fps.color  = fpsValue >= 20  ?Color.white: fpsValue >15? Color.yellow: Color.red;
         }
     }
 }

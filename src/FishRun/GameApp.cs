@@ -81,7 +81,7 @@ namespace FishRun{
 
             // Message registration happens here, before any scene or network code runs.
             Framework.Network.ThriftMessageHelper.RegisterMessage();
-			Singleton<TickTaskManager>.Instance.Intialize();
+			Singleton<TickTaskManager>.Instance.Initialize();
 
 			SGF.Debuger.EnableLog = false;
 			SGF.Debuger.EnableSave = true;

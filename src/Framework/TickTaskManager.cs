@@ -14,7 +14,7 @@ public class TickTaskManager : Singleton<TickTaskManager>
 
     private List<ITickTask> _tasks = new List<ITickTask>();
 
-    public void Intialize()
+    public void Initialize()
     {
         _tasks.Clear();
     }

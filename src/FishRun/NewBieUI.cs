@@ -146,12 +146,12 @@ namespace FishRun
                 yield return new WaitForSeconds(_letterPause);
             }
 
-            OnEndWirter();
+            OnEndWriter();
             _handle = null;
             _isDialogShowOver = true;
         }
 
-        private void OnEndWirter()
+        private void OnEndWriter()
         {
             // if not end, the notice object not to show
             if (_notice)
@@ -184,7 +184,7 @@ namespace FishRun
             _handle = null;
             _isDialogShowOver = true;
             _content.text = _dialogContent;
-            OnEndWirter();
+            OnEndWriter();
         }
 
         // To show tips

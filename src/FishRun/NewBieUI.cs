@@ -72,10 +72,10 @@ namespace FishRun
         }
 
         // To open image mask, need strart target position/if it is square/callback
-        public void MaskImg(RectTransform target, bool isQuare, System.Action callback, bool isCanTouch)
+        public void MaskImg(RectTransform target, bool isSquare, System.Action callback, bool isCanTouch)
         {
             _guidanceMask.gameObject.SetActive(true);
-            _guidanceMask.SetTarget(target, isQuare);
+            _guidanceMask.SetTarget(target, isSquare);
             _eventPenetrate.SetTarget(target.gameObject, isCanTouch, callback);
             // Mask clicks cannot continue the step until MaskRunDone sets this flag after 2
             // seconds; an earlier mask's wait is stopped.

@@ -144,10 +144,10 @@ namespace FishRun
             {
                 StopCoroutine(SpeedCDHandle);
             }
-            SpeedCDHandle =  StartCoroutine(StarSpeedCD(time));
+            SpeedCDHandle =  StartCoroutine(StartSpeedCD(time));
         }
 
-        IEnumerator StarSpeedCD(float time)
+        IEnumerator StartSpeedCD(float time)
         {
             float curTime = time;
             SpeedFilled.gameObject.SetActive(true);

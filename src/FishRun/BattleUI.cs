@@ -248,13 +248,13 @@ namespace FishRun
             deadObj.SetActive(isDead);
         }
 
-        public void RigisterJoyStickHandler(Action<Vector2> beginDragon, Action<Vector2> endDragon, Action<Vector2> dragon)
+        public void RigisterJoyStickHandler(Action<Vector2> beginDrag, Action<Vector2> endDrag, Action<Vector2> drag)
         {
             if (JoyStickHandler)
             {
                  // The handler's order is begin, drag, end, while this method's parameters are
                  // ordered begin, end, drag.
-                 JoyStickHandler.RigisterJoyStickHandler(beginDragon,dragon, endDragon);
+                 JoyStickHandler.RigisterJoyStickHandler(beginDrag,drag, endDrag);
             }
         }
 

@@ -277,7 +277,7 @@ public class ReuseItemList : MonoBehaviour
                 // Row i starts at y = -i * itemHeight. Rows are still created and refreshed even
                 // when totalCount is smaller than the row count.
                 t.anchoredPosition = new Vector2(0, -i * itemHeight);
-                NeedRefershItem(i,i);
+                NeedRefreshItem(i,i);
             }
             // The rows form a ring ordered by QueueIndex. The head and tail are adjacent in the
             // ring, and the GlobalIndex values stay contiguous from head to tail.
@@ -289,7 +289,7 @@ public class ReuseItemList : MonoBehaviour
         /// 需要刷新ItemWrapper
         /// </summary>
         /// <param name="itemIndex"></param>
-        private void NeedRefershItem(int itemIndex,int listIndex)
+        private void NeedRefreshItem(int itemIndex,int listIndex)
         {
             _callback?.Invoke(itemIndex,listIndex);
         }
@@ -319,13 +319,13 @@ public class ReuseItemList : MonoBehaviour
                 if (tailIndex < _maxIndex && headOffset > _top)
                 {
                     DownwardHead();
-                    NeedRefershItem(_tail.GlobalIndex,_tail.QueueIndex);
+                    NeedRefreshItem(_tail.GlobalIndex,_tail.QueueIndex);
                     continue;
                 }
                 if (headIndex > 0 && tailOffset < _bom)
                 {
                     UpwardTail();
-                    NeedRefershItem(_head.GlobalIndex,_head.QueueIndex);
+                    NeedRefreshItem(_head.GlobalIndex,_head.QueueIndex);
                     continue;
                 }
                 break;
@@ -372,7 +372,7 @@ public class ReuseItemList : MonoBehaviour
                     if (tailIndex < _maxIndex && headOffset > _top)
                     {
                         DownwardHead();
-                        NeedRefershItem(_tail.GlobalIndex,_tail.QueueIndex);
+                        NeedRefreshItem(_tail.GlobalIndex,_tail.QueueIndex);
                         continue;
                     }
 
@@ -386,7 +386,7 @@ public class ReuseItemList : MonoBehaviour
                     if (headIndex > 0 && tailOffset < _bom)
                     {
                         UpwardTail();
-                        NeedRefershItem(_head.GlobalIndex,_head.QueueIndex);
+                        NeedRefreshItem(_head.GlobalIndex,_head.QueueIndex);
                         continue;
                     }
                 }

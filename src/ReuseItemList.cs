@@ -222,7 +222,7 @@ public class ReuseItemList : MonoBehaviour
         /// 设置刷新回调
         /// </summary>
         /// <param name="callback"></param>
-        public void SetRefershCallback(UnityAction<int,int> callback)
+        public void SetRefreshCallback(UnityAction<int,int> callback)
         {
             _callback = callback;
         }
@@ -462,7 +462,7 @@ public class ReuseItemList : MonoBehaviour
         // initial scroll can give infinity or NaN, which Clamp01 does not fully tame.
         _moveLength = contentHeight - _viewHeight;
         _reuseLogic = new ReuseLogic();
-        _reuseLogic.SetRefershCallback(OnRefershItem);
+        _reuseLogic.SetRefreshCallback(OnRefershItem);
         _reuseLogic.RegisterNewOrMoreCallBack(_newCallBack, _moreCallBack);
         _reuseLogic.Init(list, itemHeight, totalCount);
         _reuseLogic.InitScroll(Mathf.Clamp01(1 - _contentRectTransform.anchoredPosition.y / _moveLength), _moveLength);

@@ -462,7 +462,7 @@ public class ReuseItemList : MonoBehaviour
         // initial scroll can give infinity or NaN, which Clamp01 does not fully tame.
         _moveLength = contentHeight - _viewHeight;
         _reuseLogic = new ReuseLogic();
-        _reuseLogic.SetRefreshCallback(OnRefershItem);
+        _reuseLogic.SetRefreshCallback(OnRefreshItem);
         _reuseLogic.RegisterNewOrMoreCallBack(_newCallBack, _moreCallBack);
         _reuseLogic.Init(list, itemHeight, totalCount);
         _reuseLogic.InitScroll(Mathf.Clamp01(1 - _contentRectTransform.anchoredPosition.y / _moveLength), _moveLength);
@@ -561,7 +561,7 @@ public class ReuseItemList : MonoBehaviour
     /// </summary>
     /// <param name="itemIndex"></param>
     /// <param name="listIndex"></param>
-    private void OnRefershItem(int itemIndex,int listIndex)
+    private void OnRefreshItem(int itemIndex,int listIndex)
     {
         _listener.OnSetItem(itemIndex,listIndex);
     }

@@ -214,7 +214,7 @@ public class ReuseItemList : MonoBehaviour
         /// </summary>
         private UnityAction _getNewListCallBack;
         
-        private System.Func<bool> _newCallVlid;
+        private System.Func<bool> _newCallValid;
         
         private System.Func<bool> _moreCallVlid;
 
@@ -229,7 +229,7 @@ public class ReuseItemList : MonoBehaviour
         
         public void RegisterNewOrMoreVlidCallBack(System.Func<bool> newCallVlid, System.Func<bool> moreCallVlid)
         {
-            _newCallVlid = newCallVlid;
+            _newCallValid = newCallVlid;
             _moreCallVlid = moreCallVlid;
         }
         
@@ -335,7 +335,7 @@ public class ReuseItemList : MonoBehaviour
         public void OnScrollTop()
         {
             // The load-newer callback runs unless a registered validity check returns true.
-            if ((_newCallVlid == null || !_newCallVlid.Invoke()) && _getNewListCallBack != null)
+            if ((_newCallValid == null || !_newCallValid.Invoke()) && _getNewListCallBack != null)
             {
                 _getNewListCallBack();
             }

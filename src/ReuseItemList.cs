@@ -216,7 +216,7 @@ public class ReuseItemList : MonoBehaviour
         
         private System.Func<bool> _newCallValid;
         
-        private System.Func<bool> _moreCallVlid;
+        private System.Func<bool> _moreCallValid;
 
         /// <summary>
         /// 设置刷新回调
@@ -230,7 +230,7 @@ public class ReuseItemList : MonoBehaviour
         public void RegisterNewOrMoreVlidCallBack(System.Func<bool> newCallVlid, System.Func<bool> moreCallVlid)
         {
             _newCallValid = newCallVlid;
-            _moreCallVlid = moreCallVlid;
+            _moreCallValid = moreCallVlid;
         }
         
         public void RegisterNewOrMoreCallBack(UnityEngine.Events.UnityAction newCallBack, UnityEngine.Events.UnityAction moreCallBack)
@@ -345,7 +345,7 @@ public class ReuseItemList : MonoBehaviour
         {
             // Same gating as OnScrollTop: the callback runs unless the registered check returns
             // true.
-            if ((_moreCallVlid == null || !_moreCallVlid.Invoke()) && _getMoreListCallBack != null) {
+            if ((_moreCallValid == null || !_moreCallValid.Invoke()) && _getMoreListCallBack != null) {
                 _getMoreListCallBack();
             }
         }

@@ -227,9 +227,9 @@ public class ReuseItemList : MonoBehaviour
             _callback = callback;
         }
         
-        public void RegisterNewOrMoreVlidCallBack(System.Func<bool> newCallVlid, System.Func<bool> moreCallVlid)
+        public void RegisterNewOrMoreVlidCallBack(System.Func<bool> newCallValid, System.Func<bool> moreCallVlid)
         {
-            _newCallValid = newCallVlid;
+            _newCallValid = newCallValid;
             _moreCallValid = moreCallVlid;
         }
         

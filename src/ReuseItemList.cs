@@ -227,10 +227,10 @@ public class ReuseItemList : MonoBehaviour
             _callback = callback;
         }
         
-        public void RegisterNewOrMoreVlidCallBack(System.Func<bool> newCallValid, System.Func<bool> moreCallVlid)
+        public void RegisterNewOrMoreVlidCallBack(System.Func<bool> newCallValid, System.Func<bool> moreCallValid)
         {
             _newCallValid = newCallValid;
-            _moreCallValid = moreCallVlid;
+            _moreCallValid = moreCallValid;
         }
         
         public void RegisterNewOrMoreCallBack(UnityEngine.Events.UnityAction newCallBack, UnityEngine.Events.UnityAction moreCallBack)

@@ -227,7 +227,7 @@ public class ReuseItemList : MonoBehaviour
             _callback = callback;
         }
         
-        public void RegisterNewOrMoreVlidCallBack(System.Func<bool> newCallValid, System.Func<bool> moreCallValid)
+        public void RegisterNewOrMoreValidCallBack(System.Func<bool> newCallValid, System.Func<bool> moreCallValid)
         {
             _newCallValid = newCallValid;
             _moreCallValid = moreCallValid;

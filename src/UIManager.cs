@@ -548,7 +548,7 @@ public class UIManager {
         return tip;
     }
 
-    public static void RecyleOneTip(FishRun.TipsUI tip)
+    public static void RecycleOneTip(FishRun.TipsUI tip)
     {
         if (tip == null)
         {

@@ -47,7 +47,7 @@ namespace FishRun
 
                 if(time < 0)
                 {
-                    UIManager.RecyleOneTip(this);
+                    UIManager.RecycleOneTip(this);
                 }
             }
         }

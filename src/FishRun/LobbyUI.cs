@@ -33,7 +33,7 @@ namespace FishRun
         {
             foreach (var item in roomDict.Values)
             {
-                RecyleRoomItem(item);
+                RecycleRoomItem(item);
             }
             roomDict.Clear();
         }
@@ -88,7 +88,7 @@ namespace FishRun
             return temp;
         }
 
-        void RecyleRoomItem(RoomListItem item)
+        void RecycleRoomItem(RoomListItem item)
         {
             if (!unuseRoomList.Contains(item))
             {

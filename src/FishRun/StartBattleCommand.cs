@@ -22,8 +22,8 @@ namespace FishRun
         public override void Execute(INotification notification)
         {
             Debug.Log("resource loaded");
-            CSResourceLoaded csShowToServer = new CSResourceLoaded();
-            NetworkManager.Instance.SendMsgToServer(csShowToServer);
+            CSResourceLoaded csResourceLoaded = new CSResourceLoaded();
+            NetworkManager.Instance.SendMsgToServer(csResourceLoaded);
         }
     }
 

@@ -133,9 +133,7 @@ namespace FishRun
             string typeStr = PlayerPrefs.GetString("LoginTypeKey");
             if (string.IsNullOrEmpty(typeStr))
                 typeStr = LoginType.TouristLogin.ToString();
-            LoginType loginType = (LoginType)System.Enum.Parse(typeof(LoginType),typeStr);
-
-            return loginType;
+            return (LoginType)System.Enum.Parse(typeof(LoginType),typeStr);
         }
 
         /// <summary>

@@ -70,8 +70,8 @@ namespace FishRun
                 case "Battle.StartBattleSuccess":
                     // The body is unboxed as an int and given to GameController before the scene
                     // changes, so the battle scene starts with this value.
-                    int seek = (int)notification.Body;
-                    SingletonMono<GameController>.Instance.InitSeed(seek);
+                    int seed = (int)notification.Body;
+                    SingletonMono<GameController>.Instance.InitSeed(seed);
                     Main.ChangeScene<BattleScene>();
                     break;
                 case "Room.CancelMatchingFailed":

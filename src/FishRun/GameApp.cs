@@ -43,7 +43,7 @@ namespace FishRun{
         public const int AIPlayerCount = 3;
 
         public const int PlayerCount = 8;
-        public const float PlayerScleTime = 1f;//默认的玩家缩放时长
+        public const float PlayerScaleTime = 1f;//默认的玩家缩放时长
 
 		public const string TokenKey = "FishLoginTokenKey";
 		public const string LoginTypeKey = "LoginTypeKey";

@@ -222,7 +222,7 @@ namespace FishRun
 			}
 			else if ("Battle.Stopjoystic" == notification.Name || NotificationConst.NewBie_ShowTips == notification.Name || NotificationConst.NewBie_ShowDialog == notification.Name)
 			{
-				_ui.StopJoystic();
+				_ui.StopJoystick();
 			}
 			else if(NotificationConst.Battle_TurbBtnRemind == notification.Name)
             {

@@ -112,7 +112,7 @@ namespace FishRun
             }
         }
 
-        public void StopJoystic()
+        public void StopJoystick()
         {
             JoyStickHandler.OnEndDrag(null);
         }

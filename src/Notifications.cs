@@ -91,7 +91,7 @@ public static class Notifications
     public const string BATTLE_END_RANK_INFO = "Battle.EndRankInfo";
     public const string BATTLE_DAYTIME_INFO = "Battle.DayTimeInfo";
     public const string BATTLE_DEFORM_STATE = "Battle.DeformState";
-    public const string BATTLE_STOP_JOYSTIC = "Battle.Stopjoystic";
+    public const string BATTLE_STOP_JOYSTICK = "Battle.Stopjoystic";
     public const string PLAYER_BITED = "BATTL.PlayerBited";
     public const string PLAYER_IN_OR_OUT_DEFORM = "Battle.PlayerInOrOutDeform";
     public const string TURB_BTN_REMIND = "Battle.TurbBtnRemind";

@@ -67,11 +67,11 @@ namespace FishRun
                 _delayHide.TextContent = text;
             }
         }
-        public void SetMatching(bool visable)
+        public void SetMatching(bool visible)
         {
             if (_matching != null)
             {
-                _matching.SetActive(visable);
+                _matching.SetActive(visible);
             }
         }
         /// <summary>

@@ -16,7 +16,7 @@ namespace FishRun
         private GameObject _rankBtn;
 
         private Text _touristName;
-        private Text _paragraName;
+        private Text _paragraphName;
         private InputField _nameInput;
         private Slider _paragraphSlider;
 
@@ -38,7 +38,7 @@ namespace FishRun
             _playerPartial = GetObj("PlayerPartial");
             _touristPartial = GetObj("TouristPartial");
             _touristName = GetCom<Text>("TouristName");
-            _paragraName = GetCom<Text>("paragraphName");
+            _paragraphName = GetCom<Text>("paragraphName");
             _nameInput = GetCom<InputField>("NameInput");
             _paragraphSlider = GetCom<Slider>("ParagraphSlider");
             _delayHide = GetCom<DelayHide>("Tips");
@@ -151,19 +151,19 @@ namespace FishRun
 
         internal void SetPlayerName(string name)
         {
-            if (_paragraName)
+            if (_paragraphName)
             {
-                _paragraName.text = name;
+                _paragraphName.text = name;
             }
         }
 
         internal void SetPlayerID(int id)
         {
-            if(_paragraName)
+            if(_paragraphName)
             {
                 // Writes into the same Text as SetPlayerName, so the last call wins. For example,
                 // 42 gives "ID: 000042".
-                _paragraName.text = string.Format("ID: {0:D6}", id);
+                _paragraphName.text = string.Format("ID: {0:D6}", id);
             }
         }
     }

@@ -23,7 +23,7 @@ namespace Framework.Network
         {
             // The handler table decides which messages the local server consumes. Data sync and
             // statistic messages are consumed with no reply.
-            _messageDic.Add(typeof(CSStartBattle),OnReciveCSStartBattle);
+            _messageDic.Add(typeof(CSStartBattle),OnReceiveCSStartBattle);
             _messageDic.Add(typeof(CSResourceLoaded), OnReciveCSResourceLoaded);
             _messageDic.Add(typeof(CSFrame), OnReciveCSFrame);
             _messageDic.Add(typeof(CSDataSync), OnReciveCSDataSync);
@@ -37,7 +37,7 @@ namespace Framework.Network
             Main.RemoveProcess(this);
         }
 
-        private void OnReciveCSStartBattle(TBase msg)
+        private void OnReceiveCSStartBattle(TBase msg)
         {
            
             RoomProxy proxy = AppFacade.RetrieveProxy<RoomProxy>();

@@ -24,7 +24,7 @@ namespace Framework.Network
             // The handler table decides which messages the local server consumes. Data sync and
             // statistic messages are consumed with no reply.
             _messageDic.Add(typeof(CSStartBattle),OnReceiveCSStartBattle);
-            _messageDic.Add(typeof(CSResourceLoaded), OnReciveCSResourceLoaded);
+            _messageDic.Add(typeof(CSResourceLoaded), OnReceiveCSResourceLoaded);
             _messageDic.Add(typeof(CSFrame), OnReciveCSFrame);
             _messageDic.Add(typeof(CSDataSync), OnReciveCSDataSync);
             _messageDic.Add(typeof(CSBattleStatistic), OnReciveCSBattleStatistic);
@@ -46,7 +46,7 @@ namespace Framework.Network
         }
 
 
-        private void OnReciveCSResourceLoaded(TBase msg)
+        private void OnReceiveCSResourceLoaded(TBase msg)
         {
             SCResourceLoaded sc = new SCResourceLoaded();
             SendMsgToClient(sc);

@@ -25,7 +25,7 @@ namespace Framework.Network
             // statistic messages are consumed with no reply.
             _messageDic.Add(typeof(CSStartBattle),OnReceiveCSStartBattle);
             _messageDic.Add(typeof(CSResourceLoaded), OnReceiveCSResourceLoaded);
-            _messageDic.Add(typeof(CSFrame), OnReciveCSFrame);
+            _messageDic.Add(typeof(CSFrame), OnReceiveCSFrame);
             _messageDic.Add(typeof(CSDataSync), OnReciveCSDataSync);
             _messageDic.Add(typeof(CSBattleStatistic), OnReciveCSBattleStatistic);
             _messageDic.Add(typeof(CSEndBattle), OnReciveCSEndBattle);
@@ -56,7 +56,7 @@ namespace Framework.Network
             _lastTime = Time.realtimeSinceStartup;
         }
 
-        private void OnReciveCSFrame( TBase msg)
+        private void OnReceiveCSFrame( TBase msg)
         {
             var value = msg as CSFrame;
             AddFrame(value.IntpuFrame);

@@ -26,7 +26,7 @@ namespace Framework.Network
             _messageDic.Add(typeof(CSStartBattle),OnReceiveCSStartBattle);
             _messageDic.Add(typeof(CSResourceLoaded), OnReceiveCSResourceLoaded);
             _messageDic.Add(typeof(CSFrame), OnReceiveCSFrame);
-            _messageDic.Add(typeof(CSDataSync), OnReciveCSDataSync);
+            _messageDic.Add(typeof(CSDataSync), OnReceiveCSDataSync);
             _messageDic.Add(typeof(CSBattleStatistic), OnReciveCSBattleStatistic);
             _messageDic.Add(typeof(CSEndBattle), OnReciveCSEndBattle);
             Main.AddProcess(this);
@@ -73,7 +73,7 @@ namespace Framework.Network
             NetworkManager.Instance.DestroyLocalServer();
         }
 
-        private void OnReciveCSDataSync(TBase msg)
+        private void OnReceiveCSDataSync(TBase msg)
         {
             return;           
         }

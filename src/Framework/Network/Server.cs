@@ -27,7 +27,7 @@ namespace Framework.Network
             _messageDic.Add(typeof(CSResourceLoaded), OnReceiveCSResourceLoaded);
             _messageDic.Add(typeof(CSFrame), OnReceiveCSFrame);
             _messageDic.Add(typeof(CSDataSync), OnReceiveCSDataSync);
-            _messageDic.Add(typeof(CSBattleStatistic), OnReciveCSBattleStatistic);
+            _messageDic.Add(typeof(CSBattleStatistic), OnReceiveCSBattleStatistic);
             _messageDic.Add(typeof(CSEndBattle), OnReciveCSEndBattle);
             Main.AddProcess(this);
         }
@@ -78,7 +78,7 @@ namespace Framework.Network
             return;           
         }
 
-        private void OnReciveCSBattleStatistic(TBase msg)
+        private void OnReceiveCSBattleStatistic(TBase msg)
         {
           
         }

@@ -28,7 +28,7 @@ namespace Framework.Network
             _messageDic.Add(typeof(CSFrame), OnReceiveCSFrame);
             _messageDic.Add(typeof(CSDataSync), OnReceiveCSDataSync);
             _messageDic.Add(typeof(CSBattleStatistic), OnReceiveCSBattleStatistic);
-            _messageDic.Add(typeof(CSEndBattle), OnReciveCSEndBattle);
+            _messageDic.Add(typeof(CSEndBattle), OnReceiveCSEndBattle);
             Main.AddProcess(this);
         }
 
@@ -63,7 +63,7 @@ namespace Framework.Network
         }
 
 
-        private void OnReciveCSEndBattle(TBase msg)
+        private void OnReceiveCSEndBattle(TBase msg)
         {
             CSEndBattle value = msg as CSEndBattle;
             SCEndBattle sc = new SCEndBattle();

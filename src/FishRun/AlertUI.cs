@@ -33,11 +33,11 @@ namespace FishRun
         /// Clears resultAction so that a two-button callback left over from the last use cannot
         /// fire.
         /// </summary>
-        public void ShowWithOneBtn(string title, string tips, Action action, string confim)
+        public void ShowWithOneBtn(string title, string tips, Action action, string confirm)
         {
             titleTxt.text = title;
             tipTxt.text = tips;
-            confirmTxt.text = confim;
+            confirmTxt.text = confirm;
             this.okAction = action;
             this.resultAction = null;
             cancelBtn.SetActive(false);
@@ -47,11 +47,11 @@ namespace FishRun
         /// Clears okAction and shows the cancel button again, since one-button mode may have hidden
         /// it.
         /// </summary>
-        public void ShowWithTwoBtn(string title, string tips, Action<bool> action, string confim, string cancel)
+        public void ShowWithTwoBtn(string title, string tips, Action<bool> action, string confirm, string cancel)
         {
             titleTxt.text = title;
             tipTxt.text = tips;
-            confirmTxt.text = confim;
+            confirmTxt.text = confirm;
             cancelTxt.text = cancel;
             this.okAction = null;
             this.resultAction = action;

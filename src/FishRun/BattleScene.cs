@@ -9,23 +9,23 @@ using PureMVC.Patterns;
 namespace FishRun
 {
     /// <summary>
-    /// Battle scene; it is shown only once RemoveLodding is set to true.
+    /// Battle scene; it is shown only once RemoveLoading is set to true.
     /// </summary>
     public class BattleScene : SceneBase
     {
         public BattleScene() { }
 
-        public bool RemoveLodding { get; set; }
+        public bool RemoveLoading { get; set; }
 
         protected override bool canActiveScene
         {
-            get{return RemoveLodding;}
+            get{return RemoveLoading;}
         }
 
         protected override void OnCreate()
         {
             SetHostScene("Battle");
-            RemoveLodding = false;
+            RemoveLoading = false;
         }
 
         protected override void OnDestroy()

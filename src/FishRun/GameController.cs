@@ -182,7 +182,7 @@ namespace FishRun
 			var battleScene = Main.currentScene as BattleScene;
 			if (battleScene != null)
 			{
-				battleScene.RemoveLodding = true;
+				battleScene.RemoveLoading = true;
 			}
 			LockStepController.Instance.StartGame();
 		}

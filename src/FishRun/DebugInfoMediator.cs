@@ -14,7 +14,7 @@ namespace FishRun
             _ui.InitUI();
             // The version is set once at creation, while ping and fps come in later through
             // notifications.
-            SetGameVerison();
+            SetGameVersion();
         }
 
         public override System.Collections.Generic.IList<string> ListNotificationInterests()
@@ -40,7 +40,7 @@ namespace FishRun
             }
         }
 
-        private void SetGameVerison()
+        private void SetGameVersion()
         {
             string version = Singleton<ConfigManager>.Instance.GetVersion();
             _ui.SetVersion(version);

@@ -26,7 +26,7 @@ namespace Framework.UI
         public Action<PointerEventData> onPressSimple;
         public Action<PointerEventData> onUpSimple;
         public Action<BaseEventData> onSelectSimple;
-        public Action<BaseEventData> onUpdateSelecteSimple;
+        public Action<BaseEventData> onUpdateSelectedSimple;
         public Action<PointerEventData> onEnterSimple;
         public Action<PointerEventData> onExitSimple;
 
@@ -200,9 +200,9 @@ namespace Framework.UI
 
         public override void OnUpdateSelected( BaseEventData eventData )
         {
-            if ( onUpdateSelecteSimple != null )
+            if ( onUpdateSelectedSimple != null )
             {
-                onUpdateSelecteSimple( eventData );
+                onUpdateSelectedSimple( eventData );
             }
             if ( onUpdateSelecte != null )
             {

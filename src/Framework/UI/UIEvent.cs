@@ -38,7 +38,7 @@ namespace Framework.UI
         public Action<GameObject, PointerEventData> onPress;
         public Action<GameObject, PointerEventData> onUp;
         public Action<GameObject, BaseEventData> onSelect;
-        public Action<GameObject, BaseEventData> onUpdateSelecte;
+        public Action<GameObject, BaseEventData> onUpdateSelected;
         public Action<GameObject, PointerEventData> onEnter;
         public Action<GameObject, PointerEventData> onExit;
 
@@ -204,9 +204,9 @@ namespace Framework.UI
             {
                 onUpdateSelectedSimple( eventData );
             }
-            if ( onUpdateSelecte != null )
+            if ( onUpdateSelected != null )
             {
-                onUpdateSelecte( gameObject, eventData );
+                onUpdateSelected( gameObject, eventData );
             }
         }
 

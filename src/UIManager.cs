@@ -16,12 +16,12 @@ using PureMVC.Patterns;
 public class UIManager {
 
     private static GameObject _root = null;
-    private static EventSystem _esy = null;
+    private static EventSystem _eventSystem = null;
     private static Camera _uiCamera = null;
     private static Canvas _uiScreen = null;
     private static CanvasScaler _uiScaler = null;
     public static GameObject UIRoot { get { return _root; } }
-    public static EventSystem eventSystem { get { return _esy; } }
+    public static EventSystem eventSystem { get { return _eventSystem; } }
     public static Camera UICamera { get { return _uiCamera; } }
 
     public static Canvas UIScreen { get { return _uiScreen; } }
@@ -120,7 +120,7 @@ public class UIManager {
             _uiScaler.matchWidthOrHeight = referenceWidth;
         }
 
-        _esy = tool.GetComponent<EventSystem>("EventSystem");
+        _eventSystem = tool.GetComponent<EventSystem>("EventSystem");
 
         // Each layer must be registered here, or GetLayerTransform falls back to the root. Base
         // sits at z 0, HUD at +1, and each following layer is 5000 units further along negative z.

@@ -23,8 +23,8 @@ public sealed class DecreaseManaSystem : IExecuteSystem {
 		if (Singleton<FishRun.NewBieController>.Instance.IsInNewbieProcess()) return;
 		_time += LockStepConst.fixedTime;
 		if (_time < _excTime) return;
-		// The timer resets to zero and the remainder is dropped, so with fixedTime 0.066 the drain
-		// actually comes about every 1.056 s.
+		// The timer resets to zero and the remainder is dropped, so with fixedTime 0.02 the drain
+		// actually comes every 51 steps, 1.02 s.
 		_time = 0;
 
 		foreach (var entity in _group.GetEntities(_buffer)) {

@@ -59,19 +59,19 @@ namespace FishRun
         /// Returns a closed rectangle in the XY plane around a box collider, with the last point
         /// repeating the first.
         /// </summary>
-        private Vector3[] GetVectors(Vector3 vecterPos,Collider collider)
+        private Vector3[] GetVectors(Vector3 vectorPos,Collider collider)
         {
             Vector3[] vectors = new Vector3[5];
             // Colliders that are not boxes leave all five points at the origin.
             if (collider is BoxCollider)
             {
                 BoxCollider boxCollider = collider as BoxCollider;
-                vecterPos += boxCollider.center;
-                vectors[0] = vecterPos + new Vector3(-boxCollider.size.x, boxCollider.size.y, 0) * 0.5f;
-                vectors[1] = vecterPos + new Vector3(boxCollider.size.x, boxCollider.size.y, 0) * 0.5f;
-                vectors[2] = vecterPos + new Vector3(boxCollider.size.x, -boxCollider.size.y, 0) * 0.5f;
-                vectors[3] = vecterPos + new Vector3(-boxCollider.size.x, -boxCollider.size.y, 0) * 0.5f;
-                vectors[4] = vecterPos + new Vector3(-boxCollider.size.x, boxCollider.size.y, 0) * 0.5f;
+                vectorPos += boxCollider.center;
+                vectors[0] = vectorPos + new Vector3(-boxCollider.size.x, boxCollider.size.y, 0) * 0.5f;
+                vectors[1] = vectorPos + new Vector3(boxCollider.size.x, boxCollider.size.y, 0) * 0.5f;
+                vectors[2] = vectorPos + new Vector3(boxCollider.size.x, -boxCollider.size.y, 0) * 0.5f;
+                vectors[3] = vectorPos + new Vector3(-boxCollider.size.x, -boxCollider.size.y, 0) * 0.5f;
+                vectors[4] = vectorPos + new Vector3(-boxCollider.size.x, boxCollider.size.y, 0) * 0.5f;
             }
             return vectors;
         }

@@ -35,8 +35,9 @@ public class TriggerDetectionSystem: IExecuteSystem {
 			var pos = entity.position.value;
 			var qua = entity.rotation.value;
 			var halfExtent = entity.scale.value*0.5f;
-			// A fixed bitmask of the layers holding trigger colliders.
-			int layerMask = 198180864;
+			// The layers holding trigger colliders.
+			int layerMask = 1 << (int)EnumLayer.Character | 1 << (int)EnumLayer.Shapechanger | 1 << (int)EnumLayer.Item
+				| 1 << (int)EnumLayer.Weapon | 1 << (int)EnumLayer.Star | 1 << (int)EnumLayer.Shade;
 			// At most 16 overlaps are taken per body, as _results holds 16.
 			int count= _physicsService.OverlapBox(pos,halfExtent,_results,qua,layerMask);
 			for (int index = 0; index < count; index++) {
